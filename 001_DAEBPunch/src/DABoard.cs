@@ -13,7 +13,7 @@ namespace DAEBPunch
 {
 	public class DABoard : IDisposable
 	{
-		private const string LocalDatabaseConnection = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\\EBPunch.mdb;Persist Security Info=True;Jet OLEDB:Database Password=<db-password>";
+		private const string LocalDatabaseConnection = "Data Source=|DataDirectory|/EBPunch.db";
 
 		private DASytariaWS ws;
 		private DASetting daSettings;
@@ -933,7 +933,7 @@ namespace DAEBPunch
 			get {
 				if (versionTA == null) {
 					versionTA = new VersionTableAdapter();
-					versionTA.Connection = new System.Data.OleDb.OleDbConnection(LocalDatabaseConnection);
+					versionTA.Connection = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection);
 				}
 				return versionTA;
 			}
@@ -943,7 +943,7 @@ namespace DAEBPunch
 			get {
 				if (logHeaderTA == null) {
 					logHeaderTA = new LogHeaderTableAdapter();
-					logHeaderTA.Connection = new System.Data.OleDb.OleDbConnection(LocalDatabaseConnection);
+					logHeaderTA.Connection = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection);
 				}
 				return logHeaderTA;
 			}
@@ -953,7 +953,7 @@ namespace DAEBPunch
 			get {
 				if (logLineTA == null) {
 					logLineTA = new LogLineTableAdapter();
-					logLineTA.Connection = new System.Data.OleDb.OleDbConnection(LocalDatabaseConnection);
+					logLineTA.Connection = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection);
 				}
 				return logLineTA;
 			}
@@ -967,17 +967,17 @@ namespace DAEBPunch
 				return;
 			}
 			if (new PVersion(((EBPunchDataSet.VersionRow)vers.Rows[0]).Version) < PVersion.Create("1.0.1")) {
-				System.Data.OleDb.OleDbConnection cn = new System.Data.OleDb.OleDbConnection(LocalDatabaseConnection);
+				Mono.Data.Sqlite.SqliteConnection cn = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection);
 				cn.Open();
-				System.Data.OleDb.OleDbCommand cmnd = new System.Data.OleDb.OleDbCommand("ALTER TABLE LogLine ADD COLUMN ComData Memo", cn);
+				Mono.Data.Sqlite.SqliteCommand cmnd = new Mono.Data.Sqlite.SqliteCommand("ALTER TABLE LogLine ADD COLUMN ComData Memo", cn);
 				cmnd.ExecuteNonQuery();
 				cn.Close();
 				VersionTA.UpdateVersion("1.0.1");
 			}
 			if (new PVersion(((EBPunchDataSet.VersionRow)vers.Rows[0]).Version) < PVersion.Create("1.0.2")) {
-				System.Data.OleDb.OleDbConnection cn = new System.Data.OleDb.OleDbConnection(LocalDatabaseConnection);
+				Mono.Data.Sqlite.SqliteConnection cn = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection);
 				cn.Open();
-				System.Data.OleDb.OleDbCommand cmnd = new System.Data.OleDb.OleDbCommand("ALTER TABLE LogLine ADD COLUMN Returning DateTime", cn);
+				Mono.Data.Sqlite.SqliteCommand cmnd = new Mono.Data.Sqlite.SqliteCommand("ALTER TABLE LogLine ADD COLUMN [Returning] DateTime", cn);
 				cmnd.ExecuteNonQuery();
 				cn.Close();
 				VersionTA.UpdateVersion("1.0.2");

@@ -674,7 +674,7 @@ namespace DAEBPunch {
                 // The stored integer is cast to the enum without a range check, so a number with
                 // no named member passes through unchanged.
                 if (cacheData != null) return ((COMM_Option)Convert.ToInt32(cacheData));
-                return COMM_Option.None;
+                return COMM_Option.COMM_OPT_NONE;
             }
             set
             {
@@ -858,7 +858,7 @@ namespace DAEBPunch {
                     cacheData = this.com2Option;
                 }
                 if (cacheData != null) return (COMM_Option)Convert.ToInt32(cacheData);
-                return COMM_Option.None;
+                return COMM_Option.COMM_OPT_NONE;
             }
             set
             {
@@ -1040,7 +1040,7 @@ namespace DAEBPunch {
                     cacheData = this.com3Option;
                 }
                 if (cacheData != null) return (COMM_Option)Convert.ToInt32(cacheData);
-                return COMM_Option.None;
+                return COMM_Option.COMM_OPT_NONE;
             }
             set
             {
@@ -1222,7 +1222,7 @@ namespace DAEBPunch {
                     cacheData = this.com4Option;
                 }
                 if (cacheData != null) return (COMM_Option)Convert.ToInt32(cacheData);
-                return COMM_Option.None;
+                return COMM_Option.COMM_OPT_NONE;
             }
             set
             {

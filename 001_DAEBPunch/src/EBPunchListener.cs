@@ -45,13 +45,13 @@ namespace DAEBPunch
 
         /// <summary>
         /// Maps the input source to the UI kind written to the log header and passed in every
-        /// event: Device gives WinService, User gives Application.
+        /// event: Device gives Windows_Service, User gives Application.
         /// </summary>
         public SourceUIType SourceUI
         {
             get
             {
-                return (source == SourceType.Device) ? SourceUIType.WinService : SourceUIType.Application;
+                return (source == SourceType.Device) ? SourceUIType.Windows_Service : SourceUIType.Application;
             }
         }
 
@@ -772,7 +772,7 @@ namespace DAEBPunch
         private async void SendDoorControlAsync(Object sender, EBSerialDataReceivedEventArgs e)
         {
             //Traditional ComPort Control Path
-            if (Settings.DoorControl && e.Com != null && e.Com.ComOption == COMM_Option.PCPRox && settings.IoTDoorCtlEnabled == false && e.Com.IsOpen == true)
+            if (Settings.DoorControl && e.Com != null && e.Com.ComOption == COMM_Option.COMM_OPT_PCPROX && settings.IoTDoorCtlEnabled == false && e.Com.IsOpen == true)
             {
                 System.Diagnostics.Trace.WriteLine(string.Format("[{0} {1}]: Open the door", e.Com.PortName, e.Com.ComOption.ToString()));
                 e.Com.OpenDoorControl();

@@ -1,0 +1,27 @@
+using System;
+using System.IO;
+
+namespace EIOBoardPunch.Tests
+{
+    /// <summary>
+    /// A copy of the shipped EBPunch database in a temp folder, made the |DataDirectory| of the
+    /// local database connections for a test.
+    /// </summary>
+    sealed class TestDatabase : IDisposable
+    {
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "ebpunch-" + Guid.NewGuid().ToString("N"));
+
+        public TestDatabase()
+        {
+            Directory.CreateDirectory(Folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EBPunch.db"), Path.Combine(Folder, "EBPunch.db"));
+            AppDomain.CurrentDomain.SetData("DataDirectory", Folder);
+        }
+
+        public void Dispose()
+        {
+            AppDomain.CurrentDomain.SetData("DataDirectory", null);
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+}
