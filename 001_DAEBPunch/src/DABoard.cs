@@ -76,7 +76,7 @@ namespace DAEBPunch
 
 		public string AdminUserSys
 		{
-			get { return (string)loginCheckData.Tables[0].Rows[0]["UserSys"]; }
+			get { return Convert.ToString(loginCheckData.Tables[0].Rows[0]["UserSys"]); }
 		}
 
 		public IDictionary<DateTime, List<Setting>> ServiceReferenceSettings

@@ -1,0 +1,1 @@
+SELECT UserSys, UserName FROM Users WHERE UserName = @UserName;

@@ -1,0 +1,1 @@
+SELECT GroupSys, Name FROM Groups WHERE OrganizationSys = @OrganizationSys ORDER BY GroupSys;

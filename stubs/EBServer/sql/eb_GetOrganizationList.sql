@@ -1,0 +1,1 @@
+SELECT OrganizationSys, Name FROM Organizations ORDER BY Name;

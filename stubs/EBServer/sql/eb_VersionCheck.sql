@@ -1,0 +1,1 @@
+SELECT VersionString FROM ServerVersion;
