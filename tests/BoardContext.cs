@@ -18,7 +18,7 @@ namespace EIOBoardPunch.Tests
             "OnlyIfStatusSys2", "Baud2", "Com3Option", "Com4Option", "DoorControl", "DoorOpenBeep", "DoorOpenTime", "DoorOpenTime2",
             "EchoComPortAction", "DoorLimitAccessToGroup", "DoorLimitAccessToStatus", "DoorControlAllowGuests",
             "DoorControlOnlyPreregistered", "IoTDoorCtlEnabled", "IoTIpAddr", "IoTPortNumber", "IoTRelayPort",
-            "RemotingTCPPort", "RemotingIPAddress", "PurgeHistory", "FirstRun", "StartInTray", "SuppressMessages"
+            "RemotingTCPPort", "RemotingIPAddress", "RejectRemoteRequests", "PurgeHistory", "FirstRun", "StartInTray", "SuppressMessages"
         };
 
         public readonly EBServerStandIn Server = new EBServerStandIn();

@@ -21,7 +21,10 @@ namespace EIOBoardPunch.Tests
         public StandInProcess(string exe, string arguments)
         {
             Directory.CreateDirectory(Folder);
-            ProcessStartInfo psi = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + " " + String.Format(arguments, Port, Folder));
+            string args = String.Format(arguments, Port, Folder);
+            ProcessStartInfo psi = exe.EndsWith(".exe")
+                ? new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + " " + args)
+                : new ProcessStartInfo(Path.Combine(InstallFolder, exe), args);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
@@ -44,6 +47,11 @@ namespace EIOBoardPunch.Tests
             }
             throw new InvalidOperationException(exe + " did not start: " + Output);
         }
+
+        /// <summary>
+        /// The folder all parts build into.
+        /// </summary>
+        public static readonly string InstallFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
 
         public string Output
         {

@@ -1429,8 +1429,10 @@ namespace DAEBPunch {
                 // instance until the field is cleared by other code.
                 if (this.remotingTCPPort == null) {
                         this.remotingTCPPort = GetValue(ApplicationKeyName, "RemotingTCPPort", null);
+                        if (this.remotingTCPPort == null) {
                         this.remotingTCPPort = 8735;
                         SetValue(ApplicationKeyName, "RemotingTCPPort", this.remotingTCPPort, RegistryValueKind.DWord);
+                        }
                 }
                 if (this.remotingTCPPort != null) return Convert.ToInt32(this.remotingTCPPort);
                 return 8735;
@@ -1451,8 +1453,10 @@ namespace DAEBPunch {
                 // gets use the cached value.
                 if (this.rejectRemoteRequests == null) {
                     this.rejectRemoteRequests = GetValue(ApplicationKeyName, "RejectRemoteRequests", null);
+                    if (this.rejectRemoteRequests == null) {
                     this.rejectRemoteRequests = true;
                     SetValue(ApplicationKeyName, "RejectRemoteRequests", rejectRemoteRequests, RegistryValueKind.DWord);
+                    }
                 }
                 // An absent value counts as true, and so does any positive stored value.
                 return ( this.rejectRemoteRequests == null || Convert.ToInt32(this.rejectRemoteRequests) > 0);
@@ -1473,8 +1477,10 @@ namespace DAEBPunch {
                 // The cache is filled here on the first get. Later gets return the cached text.
                 if (this.remotingIPAddress == null) {
                     this.remotingIPAddress = GetValue(ApplicationKeyName, "RemotingIPAddress", null);
+                    if (this.remotingIPAddress == null) {
                     this.remotingIPAddress = @"127.0.0.1";
                     SetValue(ApplicationKeyName, "RemotingIPAddress", this.remotingIPAddress, RegistryValueKind.String);
+                    }
                 }
 
                 if (this.remotingIPAddress != null) return this.remotingIPAddress.ToString();
