@@ -986,6 +986,12 @@ namespace DAEBPunch
 		
 		public void Dispose()
 		{
+			// The session is closed here: under Mono a web call from the finalizer at exit never
+			// returns.
+			try {
+				Logout();
+			}
+			catch{}
 			if (VersionTA != null) {
 				VersionTA.Dispose();
 			}

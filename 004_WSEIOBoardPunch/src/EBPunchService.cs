@@ -8,6 +8,7 @@ using GlobalLibrary;
 using EBInstaller;
 
 using DAEBPunch;
+using DAType;
 
 namespace WS_EIOBoard_Punch
 {
@@ -17,7 +18,7 @@ namespace WS_EIOBoard_Punch
     /// </summary>
     public class EBPunchService : ServiceBase
     {
-        InstallationSession iSess = new InstallationSession(EBInterfaces.MainPunch);
+        InstallationSession iSess = new InstallationSession(EBInterfaces.EBPunch);
 
         EBPunchListener PunchListener;
 

@@ -15,7 +15,7 @@ namespace WS_EIOBoard_Punch
     [System.ComponentModel.RunInstaller(true)]
     public class ProjectInstaller : Installer
     {
-        InstallationSession iSess = new InstallationSession(EBInterfaces.MainPunch);
+        InstallationSession iSess = new InstallationSession(EBInterfaces.EBPunch);
 
         Version currVer = typeof(EBPunchService).Assembly.GetName().Version;
 

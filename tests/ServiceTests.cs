@@ -1,0 +1,174 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.ServiceProcess;
+using System.Threading;
+using System.Windows.Forms;
+using DAEBPunch;
+using EBInstaller;
+using EBReg;
+using HelperLibrary;
+using Microsoft.Win32;
+using Xunit;
+
+namespace EIOBoardPunch.Tests
+{
+    public class ServiceTests
+    {
+        static readonly string[] RegistrationNames = { "EBPunchTrialStart", "EBPunchDeviceID", "EBPunchActivationCode", "EBPunchActivationDate" };
+
+        static void TrialStartedDaysAgo(int days)
+        {
+            Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.AddDays(-days).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
+        }
+
+        static T WaitFor<T>(Func<T> read, Func<T, bool> done, int milliseconds = 15000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            T value = read();
+            while (!done(value) && sw.ElapsedMilliseconds < milliseconds)
+            {
+                Thread.Sleep(200);
+                value = read();
+            }
+            return value;
+        }
+
+        [Fact]
+        public void ServiceRunsUnderMonoService()
+        {
+            using (BoardContext c = new BoardContext())
+            using (new RegistryValues(BoardContext.Key, RegistrationNames))
+            using (SerialPair reader = new SerialPair())
+            using (ServiceInstall install = new ServiceInstall())
+            {
+                c.Settings.Com1 = reader.PortName;
+                c.Settings.Com1Option = COMM_Option.COMM_OPT_PCPROX;
+                c.Settings.StatusSys1 = 2;
+                c.Settings.PurgeHistory = 30;
+                TrialStartedDaysAgo(0);
+                AppDomain.CurrentDomain.SetData("DataDirectory", install.Folder);
+                DABoard log = new DABoard(c.Settings);
+                log.LogHeaderTA.InsertLogHeader("admin", c.Server.Url, 1, "Test Org", DateTime.Now.AddDays(-40), "Succeeded", "", "Windows_Service");
+                int oldHeader = log.LogHeaderTA.GetMaxID().Value;
+                install.Register("auto");
+
+                AdvServiceController sc = new AdvServiceController("EBPunchService");
+                Assert.Equal(ServiceStartupType.Automatic, sc.ServiceStartupType);
+                Assert.Equal(ServiceControllerStatus.Stopped, sc.Status);
+                sc.Start();
+                Assert.Equal(ServiceControllerStatus.Running, sc.Status);
+
+                var lines = WaitFor(() => log.LogLineTA.GetLogLinesBySource("Device"), l => l.Count > 0);
+                Assert.Equal("[Started]", lines[0].StatusName);
+                Assert.Equal("Test Org", log.LogHeaderTA.GetHeader(log.LogHeaderTA.GetLastHeader("Windows_Service").Value)[0].OrganizationName);
+                // The purge loop's first pass removed the 40 days old header.
+                Assert.Equal(0, WaitFor(() => log.LogHeaderTA.GetHeader(oldHeader).Count, n => n == 0));
+
+                reader.Send("12345\r");
+                Assert.Equal(2L, WaitFor(() => c.Server.Query("SELECT StatusSys FROM Contacts WHERE ContactSys = 11").Rows[0]["StatusSys"], s => 2L.Equals(s)));
+
+                sc.Stop();
+                Assert.Equal(ServiceControllerStatus.Stopped, sc.Status);
+                lines = log.LogLineTA.GetLogLinesBySource("Device");
+                Assert.Equal(new[] { "[Started]", "Out", "[Disconnected]" }, lines.Rows.Cast<EBPunchDataSet.LogLineRow>().Select(r => r.StatusName));
+                Assert.Contains("Service stopped.", install.Log);
+                AppDomain.CurrentDomain.SetData("DataDirectory", c.Database.Folder);
+            }
+        }
+
+        [Fact]
+        public void ServiceStopsAtTheRegistrationGateWhenTheTrialIsOver()
+        {
+            using (BoardContext c = new BoardContext())
+            using (new RegistryValues(BoardContext.Key, RegistrationNames))
+            using (ServiceInstall install = new ServiceInstall())
+            {
+                TrialStartedDaysAgo(31);
+                install.Register("demand");
+                AdvServiceController sc = new AdvServiceController("EBPunchService");
+                Assert.Equal(ServiceStartupType.Manual, sc.ServiceStartupType);
+
+                try { sc.Start(); } catch (InvalidOperationException) { }
+
+                // ServiceBase.Stop runs OnStop; mono-service, the host, keeps its process.
+                string log = WaitFor(() => install.Log, l => l.Contains("Service stopped."));
+                Assert.Contains("The trial period of EIOBoard Punch", log);
+                Assert.Contains("is not registered", log);
+                Assert.DoesNotContain("Service started.", log);
+                AppDomain.CurrentDomain.SetData("DataDirectory", install.Folder);
+                Assert.Null(new DABoard(c.Settings).LogHeaderTA.GetMaxID());
+                AppDomain.CurrentDomain.SetData("DataDirectory", c.Database.Folder);
+            }
+        }
+
+        [Fact]
+        public void InstallerStopsAndUnregistersTheOldService()
+        {
+            using (BoardContext c = new BoardContext())
+            using (new RegistryValues(BoardContext.Key, RegistrationNames))
+            using (ServiceInstall install = new ServiceInstall())
+            {
+                TrialStartedDaysAgo(0);
+                install.Register("auto");
+                AdvServiceController sc = new AdvServiceController("EBPunchService");
+                sc.Start();
+
+                string output = ServiceInstall.Mono("/usr/lib/mono/4.5/installutil.exe", "WS_EIOBoard_Punch.exe", install.Folder);
+
+                Assert.Contains("OnAfterInstall", output);
+                sc.Refresh();
+                Assert.Equal(ServiceControllerStatus.Stopped, sc.Status);
+                // The old registration is gone; Mono's ServiceInstaller registers nothing new.
+                Assert.Equal(ServiceStartupType.Disabled, sc.ServiceStartupType);
+
+                install.Register("auto");
+                sc.Start();
+                output = ServiceInstall.Mono("/usr/lib/mono/4.5/installutil.exe", "/uninstall WS_EIOBoard_Punch.exe", install.Folder);
+
+                Assert.Contains("OnBeforeUninstall", output);
+                sc.Refresh();
+                Assert.Equal(ServiceControllerStatus.Stopped, sc.Status);
+            }
+        }
+
+        [Fact]
+        public void RegistrationGate()
+        {
+            using (new RegistryValues(BoardContext.Key, RegistrationNames))
+            {
+                InstallationSession session = new InstallationSession(EBInterfaces.EBPunch);
+                Version version = new Version(1, 0);
+
+                // The first question starts the trial.
+                Assert.Equal(30, session.GetTrialDaysLeft());
+                Assert.NotNull(Registry.GetValue(BoardContext.Key, "EBPunchTrialStart", null));
+                TrialStartedDaysAgo(10);
+                Assert.Equal(20, session.GetTrialDaysLeft());
+                SoftwareActivation.ValidateRegistration(session, version, false);
+
+                TrialStartedDaysAgo(31);
+                Assert.Equal(0, session.GetTrialDaysLeft());
+                Assert.Throws<PException>(() => SoftwareActivation.ValidateRegistration(session, version, false));
+                Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", "not a date");
+                Assert.Equal(0, session.GetTrialDaysLeft());
+
+                using (FormTrial form = new FormTrial("EB Punch Registration", session, version, 0))
+                {
+                    form.Show();
+                    Assert.Equal(session.DeviceID, form.Controls.Find("tbDeviceID", false)[0].Text);
+                    foreach (string code in new[] { "0102", EIOBoardRegistration.CreateActivationCode("MADEUP-1234", EIOBoardRegistrationAppType.sytariaebpunch, null) })
+                    {
+                        form.Controls.Find("tbActivationCode", false)[0].Text = code;
+                        ((Button)form.Controls.Find("btnRegister", false)[0]).PerformClick();
+                        Assert.Equal("The activation code is not valid for this device.", form.Controls.Find("lblMessage", false)[0].Text);
+                    }
+                    Assert.Null(session.GetRegistryInstallationInfo());
+                }
+                Assert.Throws<PException>(() => SoftwareActivation.ValidateRegistration(session, version, false));
+            }
+        }
+    }
+}
