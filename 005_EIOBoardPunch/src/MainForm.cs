@@ -16,6 +16,7 @@ using System.Data.SqlClient;
 using System.Data;
 
 using DAEBPunch;
+using DAType;
 
 using global::HelperLibrary;
 using GlobalLibrary;
@@ -134,7 +135,7 @@ namespace EIOBoard_Punch
             }
 
             if (PunchListener != null)
-               PunchListener.InsertLogLineMessage(null, ActionInfo.ApplicationClosed, ActionStatus.Successful);
+               PunchListener.InsertLogLineMessage(null, ActionInfo.ApplicationClosed, ActionStatus.Succeeded);
          }
          catch (Exception ex)
          {
@@ -381,7 +382,7 @@ namespace EIOBoard_Punch
          {
             // The tooltip is refreshed on hover. NotifyIcon.Text longer than 63 characters throws
             // in .NET Framework, and this text stays below that.
-            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disable)
+            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disabled)
             {
                sc.Refresh();
                niTray.Text = "EIOBoard Punch Service " + sc.Status.ToString();
@@ -425,7 +426,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disable)
+            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disabled)
             {
                sc.Start();
 
@@ -446,7 +447,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disable)
+            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disabled)
             {
                sc.Stop();
 
@@ -464,7 +465,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disable)
+            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disabled)
             {
                sc.Restart();
 
@@ -498,11 +499,11 @@ namespace EIOBoard_Punch
 
                   // *** FILL ALL LOG LINES
                   // fill application log lines
-                  EBPunchDataSet.LogLineDataTable logLineDT = Globals.Board.LogLineTA.GetLogLinesBySource(SourceType.Application.ToString());
+                  EBPunchDataSet.LogLineDataTable logLineDT = Globals.Board.LogLineTA.GetLogLinesBySource(SourceType.User.ToString());
                   FillLogLine(GetRowHeader(tvAllLog, lastAppHeaderID), logLineDT, true);
 
                   // fill windows service log lines
-                  logLineDT = Globals.Board.LogLineTA.GetLogLinesBySource(SourceType.WindowsService.ToString());
+                  logLineDT = Globals.Board.LogLineTA.GetLogLinesBySource(SourceType.Device.ToString());
                   FillLogLine(GetRowHeader(tvAllLog, lastWSHeaderID), logLineDT, true);
 
                   isAllLogLoaded = true;
@@ -548,7 +549,7 @@ namespace EIOBoard_Punch
 
          logAppRow.SubItems.Add(String.Format("[{0}]", ""));
          logAppRow.SubItems.Add("0 input, 0 error, 0 successful");
-         logAppRow.SubItems.Add(ActionStatus.Successful.ToString());
+         logAppRow.SubItems.Add(ActionStatus.Succeeded.ToString());
 
          logAppRow.ToolTipText = "";
          logAppRow.SubItems.Add(logAppRow.ToolTipText);
@@ -572,7 +573,7 @@ namespace EIOBoard_Punch
 
          logWSRow.SubItems.Add(String.Format("[{0}]", ""));
          logWSRow.SubItems.Add("0 input, 0 error, 0 successful");
-         logWSRow.SubItems.Add(ActionStatus.Successful.ToString());
+         logWSRow.SubItems.Add(ActionStatus.Succeeded.ToString());
 
          logWSRow.ToolTipText = "";
          logWSRow.SubItems.Add(logWSRow.ToolTipText);
@@ -625,9 +626,9 @@ namespace EIOBoard_Punch
 
          foreach (EBPunchDataSet.LogLineRow lrow in LogLineDT.Rows)
          {
-            // Only the exact text of ActionStatus.Error marks a row as an error. Every other
+            // Only the exact text of ActionStatus.Failed marks a row as an error. Every other
             // status is colored and counted as successful.
-            if (lrow.ActionStatus != ActionStatus.Error.ToString())
+            if (lrow.ActionStatus != ActionStatus.Failed.ToString())
                isError = false;
             else
                isError = true;
@@ -689,7 +690,7 @@ namespace EIOBoard_Punch
             // 1 Error and 2 other rows give "3 inputs, 1 error, 2 successful".
             foreach (TreeListViewItem item in tviParent.Items)
             {
-               if (item.SubItems[3].Text == ActionStatus.Error.ToString()) // action status
+               if (item.SubItems[3].Text == ActionStatus.Failed.ToString()) // action status
                   errorCnt++;
                else
                   successCnt++;
@@ -1221,9 +1222,9 @@ namespace EIOBoard_Punch
          {
             // This runs every 500 ms and also before the Data and tray menus open, so the Enabled
             // flags are current when clearLog and Relogin read them.
-            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disable)
+            if (sc != null && sc.ServiceStartupType != ServiceStartupType.Disabled)
             {
-               if (sc.ServiceStartupType == ServiceStartupType.Disable)
+               if (sc.ServiceStartupType == ServiceStartupType.Disabled)
                {
                   timerService.Enabled = false;
                }
@@ -1236,7 +1237,7 @@ namespace EIOBoard_Punch
                // ManualProcessStartup, like Disable, leaves all service controls disabled. Start
                // is offered only when Stopped, and stop and restart only when Running. Every
                // pending state disables all three.
-               bool cond = sc.ServiceStartupType != ServiceStartupType.Disable 
+               bool cond = sc.ServiceStartupType != ServiceStartupType.Disabled 
                   && sc.ServiceStartupType != ServiceStartupType.ManualProcessStartup;
 
                if (cond && sc.Status == ServiceControllerStatus.Stopped)
@@ -1296,7 +1297,7 @@ namespace EIOBoard_Punch
          {
             // Every 3000 ms this polls the database for header and line rows written by the
             // service.
-            if (Globals.Board != null && sc != null && sc.ServiceStartupType != ServiceStartupType.Disable)
+            if (Globals.Board != null && sc != null && sc.ServiceStartupType != ServiceStartupType.Disabled)
             {
                //check for new header
                int? headerID = Globals.Board.LogHeaderTA.GetLastHeader(SourceUIType.Windows_Service.ToString());
@@ -1314,7 +1315,7 @@ namespace EIOBoard_Punch
 
                //get all log line that is greater than lastRetrievedLineID 
                EBPunchDataSet.LogLineDataTable logLineDT = 
-                  Globals.Board.LogLineTA.GetRecentlyLogLines(lastRetrievedLineID, SourceType.WindowsService.ToString());
+                  Globals.Board.LogLineTA.GetRecentlyLogLines(lastRetrievedLineID, SourceType.Device.ToString());
 
                if (logLineDT.Rows.Count > 0)
                {
@@ -1383,7 +1384,7 @@ namespace EIOBoard_Punch
                      foreach (TreeListViewItem item in headerTVI.Items)
                      {
                         // action status
-                        if (item.SubItems[3].Text == ActionStatus.Error.ToString())
+                        if (item.SubItems[3].Text == ActionStatus.Failed.ToString())
                            error++;
                         else
                            success++;
