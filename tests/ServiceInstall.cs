@@ -18,8 +18,9 @@ namespace EIOBoardPunch.Tests
         public ServiceInstall()
         {
             Directory.CreateDirectory(Folder);
-            foreach (string file in new[] { "WS_EIOBoard_Punch.exe", "DAEBPunch.dll", "GlobalLibrary.dll", "HelperLibrary.dll", "EBReg.dll", "EBInstaller.dll", "EBPunch.db", "sc.exe" })
+            foreach (string file in new[] { "WS_EIOBoard_Punch.exe", "DAEBPunch.dll", "GlobalLibrary.dll", "HelperLibrary.dll", "EBReg.dll", "EBInstaller.dll", "sc.exe" })
                 File.Copy(Path.Combine(StandInProcess.InstallFolder, file), Path.Combine(Folder, file));
+            File.Copy(TestDatabase.Shipped, Path.Combine(Folder, "EBPunch.db"));
             scHome = Path.Combine(Folder, "scm");
             Environment.SetEnvironmentVariable("SC_STANDIN_HOME", scHome);
             if (!Environment.GetEnvironmentVariable("PATH").StartsWith(StandInProcess.InstallFolder))

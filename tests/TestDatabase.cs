@@ -11,10 +11,15 @@ namespace EIOBoardPunch.Tests
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "ebpunch-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>
+        /// The database as it ships, before any start has upgraded or written it.
+        /// </summary>
+        public static readonly string Shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "001_DAEBPunch", "EBPunch.db"));
+
         public TestDatabase()
         {
             Directory.CreateDirectory(Folder);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EBPunch.db"), Path.Combine(Folder, "EBPunch.db"));
+            File.Copy(Shipped, Path.Combine(Folder, "EBPunch.db"));
             AppDomain.CurrentDomain.SetData("DataDirectory", Folder);
         }
 

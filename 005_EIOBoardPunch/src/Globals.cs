@@ -7,7 +7,7 @@ namespace EIOBoard_Punch
     /// What the app's windows share: the main window, the settings, the board and the error
     /// report.
     /// </summary>
-    static class Globals
+    public static class Globals
     {
         public static MainForm MainF;
         public static DASetting Settings;
