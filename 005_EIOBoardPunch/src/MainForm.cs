@@ -842,6 +842,9 @@ namespace EIOBoard_Punch
       {
          try
          {
+            // Mono raises Load again when the window is shown from within Load; it runs once.
+            if (PunchListener != null)
+               return;
             StatusMessage = "Loading ...";
             InitOneTime();
 
