@@ -32,7 +32,7 @@ namespace EIOBoardPunch.Tests
                     {
                         AppDomain.CurrentDomain.SetData("DataDirectory", install.Folder);
                         DABoard log = new DABoard(c.Settings);
-                        var lines = WaitFor(() => log.LogLineTA.GetLogLinesBySource("User"), l => l.Count > 0);
+                        var lines = Poll.WaitFor(() => log.LogLineTA.GetLogLinesBySource("User"), l => l.Count > 0);
                         Assert.Equal("[Started]", lines[0].StatusName);
                         Assert.True(lines[0].ActionStatus == "Succeeded", lines[0].Message);
                         Assert.Equal("Test Org", log.LogHeaderTA.GetHeader(log.LogHeaderTA.GetLastHeader("Application").Value)[0].OrganizationName);
@@ -48,17 +48,6 @@ namespace EIOBoardPunch.Tests
             }
         }
 
-        static T WaitFor<T>(Func<T> read, Func<T, bool> done, int milliseconds = 20000)
-        {
-            System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
-            T value = read();
-            while (!done(value) && sw.ElapsedMilliseconds < milliseconds)
-            {
-                System.Threading.Thread.Sleep(200);
-                value = read();
-            }
-            return value;
-        }
 
         [Fact]
         public void SelectItemPriority()

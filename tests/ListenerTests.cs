@@ -18,17 +18,6 @@ namespace EIOBoardPunch.Tests
             return board.LogLineTA.GetLogLinesBySource(source).Rows.Cast<EBPunchDataSet.LogLineRow>().Where(r => !r.StatusName.StartsWith("[")).ToArray();
         }
 
-        static T WaitFor<T>(Func<T> read, Func<T, bool> done, int milliseconds = 10000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            T value = read();
-            while (!done(value) && sw.ElapsedMilliseconds < milliseconds)
-            {
-                Thread.Sleep(100);
-                value = read();
-            }
-            return value;
-        }
 
         static object ContactStatus(BoardContext c, int contactSys)
         {
@@ -103,7 +92,7 @@ namespace EIOBoardPunch.Tests
                     Assert.Equal(SourceType.Device, listener.Source);
 
                     reader.Send("12345\r");
-                    EBPunchDataSet.LogLineRow[] lines = WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 0);
+                    EBPunchDataSet.LogLineRow[] lines = Poll.WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 0);
 
                     Assert.Equal(2L, ContactStatus(c, 11));
                     Assert.Equal(reader.PortName, lines[0].ComPortName);
@@ -116,7 +105,7 @@ namespace EIOBoardPunch.Tests
                     reader.Send("123");
                     Thread.Sleep(500);
                     reader.Send("45\r");
-                    lines = WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 1);
+                    lines = Poll.WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 1);
                     Assert.Equal(2, lines.Length);
                     Assert.Equal("12345", lines[1].UserID);
                     Assert.Equal(2L, ContactStatus(c, 11));
@@ -165,20 +154,20 @@ namespace EIOBoardPunch.Tests
                 try
                 {
                     reader.Send("55555\r");
-                    var lines = WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 0);
+                    var lines = Poll.WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 0);
                     Assert.Equal("Failed", lines[0].ActionStatus);
                     Assert.Contains("User has no current status", lines[0].Message);
                     Assert.True(ContactStatus(c, 12) is DBNull);
 
                     c.Server.Query("UPDATE Contacts SET StatusSys = 3 WHERE ContactSys = 11");
                     reader.Send("12345\r");
-                    lines = WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 1);
+                    lines = Poll.WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 1);
                     Assert.Contains("Current Status does not match required status", lines[1].Message);
                     Assert.Equal(3L, ContactStatus(c, 11));
 
                     c.Server.Query("UPDATE Contacts SET StatusSys = 1 WHERE ContactSys = 11");
                     reader.Send("12345\r");
-                    lines = WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 2);
+                    lines = Poll.WaitFor(() => Lines(c.Board, "Device"), l => l.Length > 2);
                     Assert.Equal("Succeeded", lines[2].ActionStatus);
                     Assert.Equal(2L, ContactStatus(c, 11));
                 }
@@ -286,7 +275,7 @@ namespace EIOBoardPunch.Tests
                 {
                     reader.Send("12345\r");
 
-                    string output = WaitFor(() => relay.Output, o => o.Contains("Terminal 2 off"));
+                    string output = Poll.WaitFor(() => relay.Output, o => o.Contains("Terminal 2 off"));
                     Assert.Contains("Terminal 2 on", output);
                     Assert.True(output.IndexOf("Terminal 2 on") < output.IndexOf("Terminal 2 off"));
                     Assert.Equal("", reader.ReadUntil("OA1", 500));
@@ -310,7 +299,7 @@ namespace EIOBoardPunch.Tests
                 {
                     reader.Send("?\r");
 
-                    var all = WaitFor(() => c.Board.LogLineTA.GetLogLinesBySource("Device").Rows.Cast<EBPunchDataSet.LogLineRow>().ToArray(), l => l.Length > 2);
+                    var all = Poll.WaitFor(() => c.Board.LogLineTA.GetLogLinesBySource("Device").Rows.Cast<EBPunchDataSet.LogLineRow>().ToArray(), l => l.Length > 2);
                     Assert.Contains(all, r => r.StatusName == "[Chars]" && r.ComData == "3F0D" && r.ComPortName == reader.PortName);
                     Assert.Contains(all, r => r.ActionStatus == "Canceled" && r.Message.Contains("is ignored"));
                 }
@@ -335,10 +324,10 @@ namespace EIOBoardPunch.Tests
 
                 listener.SendData(2, "55555");
 
-                DataTable log = WaitFor(() => c.Server.Query("SELECT Kind, Action, UserSys FROM GuestLog"), t => t.Rows.Count > 0);
+                DataTable log = Poll.WaitFor(() => c.Server.Query("SELECT Kind, Action, UserSys FROM GuestLog"), t => t.Rows.Count > 0);
                 Assert.Equal("OUT", log.Rows[0]["Action"]);
                 Assert.Equal(3L, log.Rows[0]["UserSys"]);
-                Assert.Contains("Action: Refresh Status Board from " + Environment.MachineName, WaitFor(() => kiosk.Output, o => o.Contains("Action:")));
+                Assert.Contains("Action: Refresh Status Board from " + Environment.MachineName, Poll.WaitFor(() => kiosk.Output, o => o.Contains("Action:")));
 
                 // A status of type 1 signs nobody out.
                 listener.SendData(1, "55555");

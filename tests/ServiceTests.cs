@@ -24,17 +24,6 @@ namespace EIOBoardPunch.Tests
             Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.AddDays(-days).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
         }
 
-        static T WaitFor<T>(Func<T> read, Func<T, bool> done, int milliseconds = 15000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            T value = read();
-            while (!done(value) && sw.ElapsedMilliseconds < milliseconds)
-            {
-                Thread.Sleep(200);
-                value = read();
-            }
-            return value;
-        }
 
         [Fact]
         public void ServiceRunsUnderMonoService()
@@ -61,14 +50,14 @@ namespace EIOBoardPunch.Tests
                 sc.Start();
                 Assert.Equal(ServiceControllerStatus.Running, sc.Status);
 
-                var lines = WaitFor(() => log.LogLineTA.GetLogLinesBySource("Device"), l => l.Count > 0);
+                var lines = Poll.WaitFor(() => log.LogLineTA.GetLogLinesBySource("Device"), l => l.Count > 0);
                 Assert.Equal("[Started]", lines[0].StatusName);
                 Assert.Equal("Test Org", log.LogHeaderTA.GetHeader(log.LogHeaderTA.GetLastHeader("Windows_Service").Value)[0].OrganizationName);
                 // The purge loop's first pass removed the 40 days old header.
-                Assert.Equal(0, WaitFor(() => log.LogHeaderTA.GetHeader(oldHeader).Count, n => n == 0));
+                Assert.Equal(0, Poll.WaitFor(() => log.LogHeaderTA.GetHeader(oldHeader).Count, n => n == 0));
 
                 reader.Send("12345\r");
-                Assert.Equal(2L, WaitFor(() => c.Server.Query("SELECT StatusSys FROM Contacts WHERE ContactSys = 11").Rows[0]["StatusSys"], s => 2L.Equals(s)));
+                Assert.Equal(2L, Poll.WaitFor(() => c.Server.Query("SELECT StatusSys FROM Contacts WHERE ContactSys = 11").Rows[0]["StatusSys"], s => 2L.Equals(s)));
 
                 sc.Stop();
                 Assert.Equal(ServiceControllerStatus.Stopped, sc.Status);
@@ -94,7 +83,7 @@ namespace EIOBoardPunch.Tests
                 try { sc.Start(); } catch (InvalidOperationException) { }
 
                 // ServiceBase.Stop runs OnStop; mono-service, the host, keeps its process.
-                string log = WaitFor(() => install.Log, l => l.Contains("Service stopped."));
+                string log = Poll.WaitFor(() => install.Log, l => l.Contains("Service stopped."));
                 Assert.Contains("The trial period of EIOBoard Punch", log);
                 Assert.Contains("is not registered", log);
                 Assert.DoesNotContain("Service started.", log);

@@ -98,4 +98,22 @@ namespace EIOBoardPunch.Tests
             return ds == null ? new System.Data.DataTable() : ds.Tables[0];
         }
     }
+
+    static class Poll
+    {
+        /// <summary>
+        /// Reads until done says the value is there, or the time is up; the last value read.
+        /// </summary>
+        public static T WaitFor<T>(Func<T> read, Func<T, bool> done, int milliseconds = 20000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            T value = read();
+            while (!done(value) && sw.ElapsedMilliseconds < milliseconds)
+            {
+                Thread.Sleep(100);
+                value = read();
+            }
+            return value;
+        }
+    }
 }
