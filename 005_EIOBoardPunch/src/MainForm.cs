@@ -285,7 +285,7 @@ namespace EIOBoard_Punch
                lastHeaderID = 0;
 
                // The restart item is enabled only while the service is Running under a startup
-               // type other than Disable or ManualProcessStartup (see timerService_Tick). Here it
+               // type other than Disabled or ManualProcessStartup (see timerService_Tick). Here it
                // serves as the "was running" flag.
                if (restartServiceToolStripMenuItem.Enabled)
                {
@@ -1237,7 +1237,7 @@ namespace EIOBoard_Punch
                   niTray.Text = "EIOBoard Punch Service " + sc.Status.ToString();
                }
 
-               // ManualProcessStartup, like Disable, leaves all service controls disabled. Start
+               // ManualProcessStartup, like Disabled, leaves all service controls disabled. Start
                // is offered only when Stopped, and stop and restart only when Running. Every
                // pending state disables all three.
                bool cond = sc.ServiceStartupType != ServiceStartupType.Disabled 
