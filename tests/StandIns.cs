@@ -23,7 +23,7 @@ namespace EIOBoardPunch.Tests
             Directory.CreateDirectory(Folder);
             string args = String.Format(arguments, Port, Folder);
             ProcessStartInfo psi = exe.EndsWith(".exe")
-                ? new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + " " + args)
+                ? new ProcessStartInfo("mono", Path.Combine(TestsFolder, exe) + " " + args)
                 : new ProcessStartInfo(Path.Combine(InstallFolder, exe), args);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
@@ -49,9 +49,15 @@ namespace EIOBoardPunch.Tests
         }
 
         /// <summary>
+        /// The tests' output folder (the tests run in the test host's own domain, whose base is
+        /// the host's folder).
+        /// </summary>
+        public static readonly string TestsFolder = Path.GetDirectoryName(typeof(StandInProcess).Assembly.Location);
+
+        /// <summary>
         /// The folder all parts build into.
         /// </summary>
-        public static readonly string InstallFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
+        public static readonly string InstallFolder = Path.GetFullPath(Path.Combine(TestsFolder, "..", "..", "bin"));
 
         public string Output
         {

@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EIOBoard_Punch;
+
+namespace EIOBoardPunch.Tests
+{
+    /// <summary>
+    /// The desktop app in this process, its main window created and run as Program does on a UI
+    /// thread of its own, against the server stand-in, a local database copy and a registered
+    /// service, with a running trial; ready once the background login has filled the status box and
+    /// the listener has written its Started line.
+    /// The test drives the forms through Do / Post on the UI thread.
+    /// </summary>
+    sealed class AppWindow : IDisposable
+    {
+        public readonly BoardContext Context = new BoardContext();
+        readonly RegistryValues registration = new RegistryValues(BoardContext.Key, "EBPunchTrialStart", "EBPunchDeviceID", "EBPunchActivationCode", "EBPunchActivationDate");
+        public readonly ServiceInstall Service = new ServiceInstall();
+        readonly Thread ui;
+
+        public AppWindow(bool suppressMessages = true)
+        {
+            Context.Settings.FirstRun = false;
+            Context.Settings.StartInTray = false;
+            Context.Settings.SuppressMessages = suppressMessages;
+            Microsoft.Win32.Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+            Service.Register("demand");
+
+            Globals.MainF = null;
+            ui = new Thread(() =>
+            {
+                Globals.MainF = new MainForm();
+                Application.Run(Globals.MainF);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Poll.WaitFor(() => Globals.MainF != null && Globals.MainF.IsHandleCreated, up => up);
+            Poll.WaitFor(() => Get(() => Field<ComboBox>(Form, "cbStatus").SelectedItem != null && Field<TreeListView>(Form, "tvCurrentLog").Items[0].Items.Count > 0), ready => ready);
+        }
+
+        public MainForm Form
+        {
+            get { return Globals.MainF; }
+        }
+
+        public T Get<T>(Func<T> read)
+        {
+            return (T)Form.Invoke(read);
+        }
+
+        public void Do(Action action)
+        {
+            Form.Invoke(action);
+        }
+
+        /// <summary>
+        /// Queues an action that opens a modal dialog; the test goes on while it is open.
+        /// </summary>
+        public void Post(Action action)
+        {
+            Form.BeginInvoke(action);
+        }
+
+        /// <summary>
+        /// The open form of a type, once it has been shown.
+        /// </summary>
+        public T WaitForForm<T>() where T : Form
+        {
+            return Poll.WaitFor(() => Get(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), f => f != null);
+        }
+
+        /// <summary>
+        /// A control or field the form keeps private.
+        /// </summary>
+        public static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Raises a form's event handler as its control would.
+        /// </summary>
+        public static void Raise(object form, string handler, EventArgs e = null)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, new object[] { form, e ?? EventArgs.Empty });
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Do(() => Application.Exit());
+                ui.Join(10000);
+            }
+            finally
+            {
+                Globals.Board.Dispose();
+                Service.Dispose();
+                registration.Dispose();
+                Context.Dispose();
+            }
+        }
+    }
+}
