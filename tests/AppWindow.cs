@@ -21,9 +21,17 @@ namespace EIOBoardPunch.Tests
         public readonly ServiceInstall Service = new ServiceInstall();
         readonly Thread ui;
 
-        public AppWindow(bool suppressMessages = true)
+        /// <summary>
+        /// A first run has no server settings yet; Load opens Settings, and the test goes on
+        /// once the window is there.
+        /// </summary>
+        public AppWindow(bool suppressMessages = true, bool firstRun = false)
         {
-            Context.Settings.FirstRun = false;
+            Context.Settings.FirstRun = firstRun;
+            if (firstRun)
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Sytaria\EIOBoard Punch", true))
+                    foreach (string name in new[] { "EBServer", "EBUserName", "EBPassword" })
+                        key.DeleteValue(name);
             Context.Settings.StartInTray = false;
             Context.Settings.SuppressMessages = suppressMessages;
             Microsoft.Win32.Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
@@ -39,7 +47,8 @@ namespace EIOBoardPunch.Tests
             ui.IsBackground = true;
             ui.Start();
             Poll.WaitFor(() => Globals.MainF != null && Globals.MainF.IsHandleCreated, up => up);
-            Poll.WaitFor(() => Get(() => Field<ComboBox>(Form, "cbStatus").SelectedItem != null && Field<TreeListView>(Form, "tvCurrentLog").Items[0].Items.Count > 0), ready => ready);
+            if (!firstRun)
+                Poll.WaitFor(() => Get(() => Field<ComboBox>(Form, "cbStatus").SelectedItem != null && Field<TreeListView>(Form, "tvCurrentLog").Items[0].Items.Count > 0), ready => ready);
         }
 
         public MainForm Form
@@ -71,6 +80,21 @@ namespace EIOBoardPunch.Tests
         public T WaitForForm<T>() where T : Form
         {
             return Poll.WaitFor(() => Get(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)), f => f != null);
+        }
+
+        /// <summary>
+        /// The text of the message box that the action opens; the box is closed.
+        /// </summary>
+        public string Message(Action opens)
+        {
+            Post(opens);
+            HelperLibrary.AdvMessageBox box = WaitForForm<HelperLibrary.AdvMessageBox>();
+            return Get(() =>
+            {
+                string text = Field<TextBox>(box, "tbMessage").Text;
+                box.Close();
+                return text;
+            });
         }
 
         /// <summary>
