@@ -24,7 +24,6 @@ namespace EIOBoardPunch.Tests
                 });
                 TreeListView current = AppWindow.Field<TreeListView>(f, "tvCurrentLog");
                 var line = Poll.WaitFor(() => app.Get(() => current.Items[0].Items.Cast<TreeListViewItem>().FirstOrDefault(l => l.SubItems[2].Text == "12345")), l => l != null);
-                Assert.True(line != null, app.Get(() => AppWindow.Field<ToolStripStatusLabel>(f, "tsslMessage").Text + "|" + string.Join(";", current.Items[0].Items.Cast<TreeListViewItem>().Select(l => string.Join(",", l.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text)))) + "|" + current.Items[0].SubItems[2].Text));
                 app.Do(() =>
                 {
                     Assert.Equal("Succeeded", line.SubItems[3].Text);
@@ -185,6 +184,181 @@ namespace EIOBoardPunch.Tests
                 Poll.WaitFor(() => app.Get(() => relays.Visible), open => !open);
                 Assert.Equal("Main Door", string.Join("|", app.Context.Server.Query("SELECT IOTDeviceName FROM IOTDevices WHERE CurrentValue = 1").Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
                 app.Do(() => s.Close());
+            }
+        }
+    
+        [Fact]
+        public void ServiceControlFromTheAppAndTheServiceLinesInItsLogs()
+        {
+            using (AppWindow app = new AppWindow())
+            {
+                MainForm f = app.Form;
+                TreeListView current = AppWindow.Field<TreeListView>(f, "tvCurrentLog");
+                Func<string, bool> enabled = button => app.Get(() => AppWindow.Field<Button>(f, button).Enabled);
+                Func<int> serviceStarts = () => app.Get(() => current.Items[1].Items.Cast<TreeListViewItem>().Count(l => l.SubItems[5].Text == "[Started]"));
+                Assert.True(Poll.WaitFor(() => enabled("btnStartService"), on => on));
+
+                app.Do(() => AppWindow.Field<Button>(f, "btnStartService").PerformClick());
+                Assert.True(Poll.WaitFor(() => enabled("btnStopService"), on => on));
+                Assert.Equal("EIOBoard Punch Service Running", app.Get(() => AppWindow.Field<NotifyIcon>(f, "niTray").Text));
+                Assert.Equal(1, Poll.WaitFor(serviceStarts, n => n == 1));
+                Assert.Equal("[Test Org]", app.Get(() => current.Items[1].SubItems[1].Text));
+
+                app.Do(() => AppWindow.Field<Button>(f, "btnRestartService").PerformClick());
+                Assert.Equal(2, Poll.WaitFor(serviceStarts, n => n == 2));
+
+                app.Do(() =>
+                {
+                    TabControl tabs = AppWindow.Field<TabControl>(f, "tcLog");
+                    tabs.SelectedTab = AppWindow.Field<TabPage>(f, "tpAllLog");
+                    TreeListView all = AppWindow.Field<TreeListView>(f, "tvAllLog");
+                    Assert.Equal("[Started]", all.Items[0].Items[0].SubItems[5].Text);
+                    Assert.Equal(2, all.Items[1].Items.Cast<TreeListViewItem>().Count(l => l.SubItems[5].Text == "[Started]"));
+                    Assert.Equal("[Test Org]", all.Items[1].SubItems[1].Text);
+                    AppWindow.Raise(f, "ServiceControlPanelToolStripMenuItem_Click");
+                });
+                ServiceForm panel = app.WaitForForm<ServiceForm>();
+                Assert.Equal("Status: Running|Startup type: Manual", app.Get(() => AppWindow.Field<Label>(panel, "lblStatus").Text + "|" + AppWindow.Field<Label>(panel, "lblStartupType").Text));
+
+                app.Do(() => AppWindow.Field<Button>(f, "btnStopService").PerformClick());
+                Assert.True(Poll.WaitFor(() => enabled("btnStartService"), on => on));
+                Assert.Equal("Status: Stopped", Poll.WaitFor(() => app.Get(() => AppWindow.Field<Label>(panel, "lblStatus").Text), t => t == "Status: Stopped"));
+            }
+        }
+    
+        [Fact]
+        public void LogLinesAreCopiedAndTheLogCleared()
+        {
+            using (AppWindow app = new AppWindow())
+            {
+                MainForm f = app.Form;
+                TreeListView current = AppWindow.Field<TreeListView>(f, "tvCurrentLog");
+                Globals.Settings.ShowSerialPortDebugInfo = true;
+                app.Do(() =>
+                {
+                    AppWindow.Field<TextBox>(f, "tbUserID").Text = "99999";
+                    AppWindow.Field<Button>(f, "btnSendData").PerformClick();
+                });
+                TreeListViewItem line = Poll.WaitFor(() => app.Get(() => current.Items[0].Items.Cast<TreeListViewItem>().FirstOrDefault(l => l.SubItems[2].Text == "99999")), l => l != null);
+                app.Do(() =>
+                {
+                    Assert.Equal("Failed", line.SubItems[3].Text);
+                    Assert.Equal("2 inputs, 1 error, 1 successful", current.Items[0].SubItems[2].Text);
+                    line.Selected = true;
+                    System.ComponentModel.CancelEventArgs opening = new System.ComponentModel.CancelEventArgs();
+                    AppWindow.Raise(f, "cmsUser_Opening", opening);
+                    Assert.False(opening.Cancel);
+                    Assert.True(AppWindow.Field<ToolStripMenuItem>(f, "copyRawDataToolStripMenuItem").Available);
+
+                    AppWindow.Raise(f, "copyErrorToolStripMenuItem_Click");
+                    Assert.Contains("It is not allowed to change user status in a different Organization", Clipboard.GetText());
+                    AppWindow.Raise(f, "copyRawDataToolStripMenuItem_Click");
+                    Assert.Equal("99999\r" + Environment.NewLine + "39 39 39 39 39 0D", Clipboard.GetText());
+
+                    AppWindow.Raise(f, "clearLogToolStripMenuItem_Click");
+                    Assert.Equal("Log cleared. Relogin to the DB.", AppWindow.Field<ToolStripStatusLabel>(f, "tsslMessage").Text);
+                });
+                // The relogin writes a new Started line, the only one left.
+                Assert.Equal(1, Poll.WaitFor(() => app.Get(() => current.Items[0].Items.Count), n => n == 1));
+                Assert.Equal(1, Globals.Board.LogLineTA.GetLogLinesBySource("User").Count);
+            }
+        }
+    
+        [Fact]
+        public void AboutCopiesSystemInfoAndRegisterOpensTheTrialForm()
+        {
+            using (AppWindow app = new AppWindow())
+            {
+                app.Do(() => AppWindow.Raise(app.Form, "aboutToolStripMenuItem_Click"));
+                AboutForm about = app.WaitForForm<AboutForm>();
+                app.Do(() =>
+                {
+                    Assert.Equal(GlobalLibrary.Global.Version, AppWindow.Field<Label>(about, "lblVersion").Text);
+                    AppWindow.Field<Button>(about, "btnCopySystemInfo").PerformClick();
+                    string info = Clipboard.GetText();
+                    Assert.Contains("UserLogedIn: True", info);
+                    Assert.Contains(" DefaultComment: ", info);
+                    Assert.DoesNotContain("admin123", info);
+                    Assert.Contains("System Information", info);
+                    about.Close();
+                });
+
+                app.Post(() => AppWindow.Raise(app.Form, "registerToolStripMenuItem_Click"));
+                EBInstaller.FormTrial trial = app.WaitForForm<EBInstaller.FormTrial>();
+                app.Do(() =>
+                {
+                    Assert.Equal(new EBInstaller.InstallationSession(EBInstaller.EBInterfaces.EBPunch).DeviceID, AppWindow.Field<TextBox>(trial, "tbDeviceID").Text);
+                    Assert.Equal("Trial: 30 days left", AppWindow.Field<Label>(trial, "lblDaysLeft").Text);
+                    AppWindow.Field<TextBox>(trial, "tbActivationCode").Text = "AAAA-BBBB-CCCC-DDDD";
+                    AppWindow.Field<Button>(trial, "btnRegister").PerformClick();
+                    Assert.Equal("The activation code is not valid for this device.", AppWindow.Field<Label>(trial, "lblMessage").Text);
+                    trial.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void AnExpiredTrialEndsTheApp()
+        {
+            using (AppWindow app = new AppWindow(trialStartedDaysAgo: 31))
+            {
+                EBInstaller.FormTrial trial = app.WaitForForm<EBInstaller.FormTrial>();
+                Assert.Equal("The trial period is over.", app.Get(() => AppWindow.Field<Label>(trial, "lblDaysLeft").Text));
+                app.Do(() => trial.Close());
+                Assert.True(app.Exited(10000));
+                Assert.Null(Globals.Board.CachedLoginCheck);
+            }
+        }
+
+        [Fact]
+        public void ErrorDialogCopiesAndMailsItsReport()
+        {
+            using (AppWindow app = new AppWindow(suppressMessages: false))
+            {
+                app.Post(() => app.Form.settingsToolStripMenuItem_Click(app.Form, EventArgs.Empty));
+                SettingsForm s = app.WaitForForm<SettingsForm>();
+                app.Do(() => AppWindow.Field<TextBox>(s, "tbEBServer").Text = "http://127.0.0.1:1");
+                app.Post(() => AppWindow.Field<Button>(s, "btnEBTestConnection").PerformClick());
+                HelperLibrary.AdvMessageBox box = app.WaitForForm<HelperLibrary.AdvMessageBox>();
+                app.Do(() =>
+                {
+                    Assert.StartsWith("[HelperLibrary.PException]: Test connection failed.", AppWindow.Field<TextBox>(box, "tbMessage").Text);
+                    AppWindow.Field<Button>(box, "btnCopy").PerformClick();
+                    Assert.Contains("[HelperLibrary.PException]: Test connection failed.", Clipboard.GetText());
+                    Assert.Contains("Main Information", Clipboard.GetText());
+                });
+
+                app.Post(() => AppWindow.Field<Button>(box, "btnSendEmail").PerformClick());
+                Form sent = Poll.WaitFor(() => app.Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Information")), f => f != null);
+                app.Do(() => sent.Close());
+                System.Data.DataTable outbox = app.Context.Server.Query("SELECT Subject, EmailBody FROM Outbox");
+                Assert.Equal(1, outbox.Rows.Count);
+                Assert.Contains("Test connection failed.", outbox.Rows[0]["EmailBody"].ToString() + outbox.Rows[0]["Subject"]);
+                app.Do(() =>
+                {
+                    box.Close();
+                    s.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void TrayKeepsTheAppWhenClosedAndExitQuits()
+        {
+            using (AppWindow app = new AppWindow(startInTray: true))
+            {
+                MainForm f = app.Form;
+                Assert.True(app.Get(() => !f.Visible && AppWindow.Field<NotifyIcon>(f, "niTray").Visible));
+                app.Do(() => AppWindow.Raise(f, "niTray_MouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                Assert.True(app.Get(() => f.Visible && f.ShowInTaskbar));
+                app.Do(() => f.Close());
+                Assert.False(app.Get(() => f.Visible));
+                Assert.False(app.Exited(500));
+
+                app.Do(() => AppWindow.Raise(f, "exitToolStripMenuItem_Click"));
+                Assert.True(app.Exited(10000));
+                var lines = Globals.Board.LogLineTA.GetLogLinesBySource("User");
+                Assert.Equal("[ApplicationClosed]", lines[lines.Count - 1].StatusName);
             }
         }
     }

@@ -20,40 +20,59 @@ namespace EIOBoardPunch.Tests
         readonly RegistryValues registration = new RegistryValues(BoardContext.Key, "EBPunchTrialStart", "EBPunchDeviceID", "EBPunchActivationCode", "EBPunchActivationDate");
         public readonly ServiceInstall Service = new ServiceInstall();
         readonly Thread ui;
+        Exception failure;
 
         /// <summary>
         /// A first run has no server settings yet; Load opens Settings, and the test goes on
-        /// once the window is there.
+        /// once the window is there, as it does when the trial is over.
         /// </summary>
-        public AppWindow(bool suppressMessages = true, bool firstRun = false)
+        public AppWindow(bool suppressMessages = true, bool firstRun = false, bool startInTray = false, int trialStartedDaysAgo = 0)
         {
             Context.Settings.FirstRun = firstRun;
             if (firstRun)
                 using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Sytaria\EIOBoard Punch", true))
                     foreach (string name in new[] { "EBServer", "EBUserName", "EBPassword" })
                         key.DeleteValue(name);
-            Context.Settings.StartInTray = false;
+            Context.Settings.StartInTray = startInTray;
             Context.Settings.SuppressMessages = suppressMessages;
-            Microsoft.Win32.Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+            Microsoft.Win32.Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.AddDays(-trialStartedDaysAgo).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
             Service.Register("demand");
+            // The app and the service share the install folder's database.
+            AppDomain.CurrentDomain.SetData("DataDirectory", Service.Folder);
 
             Globals.MainF = null;
             ui = new Thread(() =>
             {
-                Globals.MainF = new MainForm();
-                Application.Run(Globals.MainF);
+                try
+                {
+                    Globals.MainF = new MainForm();
+                    Application.Run(Globals.MainF);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            Poll.WaitFor(() => Globals.MainF != null && Globals.MainF.IsHandleCreated, up => up);
-            if (!firstRun)
+            if (!Poll.WaitFor(() => Globals.MainF != null && Globals.MainF.IsHandleCreated, up => up))
+                throw new InvalidOperationException("The main window did not open.", failure);
+            if (!firstRun && trialStartedDaysAgo < 30)
                 Poll.WaitFor(() => Get(() => Field<ComboBox>(Form, "cbStatus").SelectedItem != null && Field<TreeListView>(Form, "tvCurrentLog").Items[0].Items.Count > 0), ready => ready);
         }
 
         public MainForm Form
         {
             get { return Globals.MainF; }
+        }
+
+        /// <summary>
+        /// Whether the app's message loop has ended within the time.
+        /// </summary>
+        public bool Exited(int milliseconds)
+        {
+            return ui.Join(milliseconds);
         }
 
         public T Get<T>(Func<T> read)
@@ -117,7 +136,8 @@ namespace EIOBoardPunch.Tests
         {
             try
             {
-                Do(() => Application.Exit());
+                if (ui.IsAlive)
+                    Do(() => Application.Exit());
                 ui.Join(10000);
             }
             finally

@@ -866,10 +866,12 @@ namespace EIOBoard_Punch
 
             niTray.Visible = Globals.Settings.StartInTray;
             
+            // The window is hidden once Load has returned: a window hidden within Load is shown
+            // again by Application.Run.
             if (!Globals.Settings.StartInTray)
                ShowFromTray(true);
             else
-               ShowFromTray(false);
+               BeginInvoke(new Action<bool>(ShowFromTray), false);
             
             if (Globals.Settings.FirstRun)
             {
@@ -916,10 +918,11 @@ namespace EIOBoard_Punch
             AdvMessageBoxExt.Show(ex);
          }
 
-         // The event is raised through BeginInvoke so handlers touch controls on the UI thread
-         // even when LoginCheck runs on the FirstInit worker.
+         // The event is raised through Invoke so handlers touch controls on the UI thread even
+         // when LoginCheck runs on the FirstInit worker, and read the statuses before the
+         // listener's own login clears and reloads them.
          if (EBUserLoginChanged != null && !IsDisposed) //invoke it thru the control
-            BeginInvoke(new EventHandler(EBUserLoginChanged), this, EventArgs.Empty);
+            Invoke(new EventHandler(EBUserLoginChanged), this, EventArgs.Empty);
       }
 
       void MainForm_EBUserLogedIn(object sender, EventArgs e)
