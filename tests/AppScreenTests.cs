@@ -361,5 +361,29 @@ namespace EIOBoardPunch.Tests
                 Assert.Equal("[ApplicationClosed]", lines[lines.Count - 1].StatusName);
             }
         }
+    
+        [Fact]
+        public void LogsAndTheAppFolderOpenWithTheDesktopsOpener()
+        {
+            using (AppWindow app = new AppWindow())
+            {
+                // Mono opens files and folders with xdg-open from the PATH; this one notes them.
+                string opener = System.IO.Path.Combine(app.Service.Folder, "opener");
+                System.IO.Directory.CreateDirectory(opener);
+                string opened = System.IO.Path.Combine(opener, "opened");
+                System.IO.File.WriteAllText(System.IO.Path.Combine(opener, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + opened + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + System.IO.Path.Combine(opener, "xdg-open")).WaitForExit();
+                Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
+
+                app.Do(() =>
+                {
+                    AppWindow.Raise(app.Form, "viewAdminLogToolStripMenuItem_Click");
+                    AppWindow.Raise(app.Form, "viewServiceLogToolStripMenuItem_Click");
+                    AppWindow.Raise(app.Form, "openAppFolderToolStripMenuItem_Click");
+                });
+                string[] expected = { GlobalLibrary.Global.GetAdminLogFilename(), GlobalLibrary.Global.GetServiceLogFilename(), System.IO.Path.GetDirectoryName(typeof(MainForm).Assembly.Location) };
+                Assert.Equal(expected, Poll.WaitFor(() => System.IO.File.Exists(opened) ? System.IO.File.ReadAllLines(opened) : new string[0], l => l.Length == 3).OrderBy(l => Array.IndexOf(expected, l)));
+            }
+        }
     }
 }

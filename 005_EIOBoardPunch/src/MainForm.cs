@@ -162,7 +162,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            System.Diagnostics.Process.Start(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
+            OpenWithShell(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
          }
          catch (Exception ex)
          {
@@ -1465,6 +1465,17 @@ namespace EIOBoard_Punch
 
          return null;
       }
+
+      /// <summary>
+      /// Opens a file or folder with the desktop's program. Mono never hands a shell start on to
+      /// xdg-open, so on Unix xdg-open is started directly.
+      /// </summary>
+      private static Process OpenWithShell(string path)
+      {
+         if (Environment.OSVersion.Platform == PlatformID.Unix)
+            return Process.Start("xdg-open", "\"" + path + "\"");
+         return Process.Start(path);
+      }
       #endregion
 
       public void OnShowSerialPortDebugInfo()
@@ -1490,7 +1501,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            Process logProcess = System.Diagnostics.Process.Start(Global.GetAdminLogFilename());
+            Process logProcess = OpenWithShell(Global.GetAdminLogFilename());
          }
          catch (Exception ex)
          {
@@ -1502,7 +1513,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            Process logProcess = System.Diagnostics.Process.Start(Global.GetServiceLogFilename());
+            Process logProcess = OpenWithShell(Global.GetServiceLogFilename());
          }
          catch (Exception ex)
          {
