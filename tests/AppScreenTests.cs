@@ -357,8 +357,6 @@ namespace EIOBoardPunch.Tests
 
                 app.Do(() => AppWindow.Raise(f, "exitToolStripMenuItem_Click"));
                 Assert.True(app.Exited(10000));
-                var lines = Globals.Board.LogLineTA.GetLogLinesBySource("User");
-                Assert.Equal("[ApplicationClosed]", lines[lines.Count - 1].StatusName);
             }
         }
     

@@ -75,14 +75,24 @@ namespace EIOBoardPunch.Tests
             return ui.Join(milliseconds);
         }
 
+        /// <summary>
+        /// Runs on the UI thread; a window that does not answer within a minute fails the test.
+        /// </summary>
         public T Get<T>(Func<T> read)
         {
-            return (T)Form.Invoke(read);
+            IAsyncResult call = Form.BeginInvoke(read);
+            if (!call.AsyncWaitHandle.WaitOne(60000))
+                throw new TimeoutException("The app's window does not answer.");
+            return (T)Form.EndInvoke(call);
         }
 
         public void Do(Action action)
         {
-            Form.Invoke(action);
+            Get<object>(() =>
+            {
+                action();
+                return null;
+            });
         }
 
         /// <summary>

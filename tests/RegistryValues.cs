@@ -5,13 +5,15 @@ using Microsoft.Win32;
 namespace EIOBoardPunch.Tests
 {
     /// <summary>
-    /// Clears the named values of a registry key for a test and puts back what was there after it.
+    /// Clears the named values of a registry key for a test and puts back what was there after it;
+    /// values the test added under other names are removed.
     /// </summary>
     sealed class RegistryValues : IDisposable
     {
         readonly string subKey;
         readonly Dictionary<string, object> saved = new Dictionary<string, object>();
         readonly Dictionary<string, RegistryValueKind> kinds = new Dictionary<string, RegistryValueKind>();
+        readonly HashSet<string> others = new HashSet<string>();
 
         public RegistryValues(string key, params string[] names)
         {
@@ -28,6 +30,7 @@ namespace EIOBoardPunch.Tests
                         k.DeleteValue(name);
                     }
                 }
+                others.UnionWith(k.GetValueNames());
             }
         }
 
@@ -35,6 +38,9 @@ namespace EIOBoardPunch.Tests
         {
             using (RegistryKey k = Registry.LocalMachine.CreateSubKey(subKey))
             {
+                foreach (string name in k.GetValueNames())
+                    if (!others.Contains(name) && !saved.ContainsKey(name))
+                        k.DeleteValue(name);
                 foreach (KeyValuePair<string, object> pair in saved)
                 {
                     if (pair.Value == null)
