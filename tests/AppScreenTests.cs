@@ -383,5 +383,61 @@ namespace EIOBoardPunch.Tests
                 Assert.Equal(expected, Poll.WaitFor(() => System.IO.File.Exists(opened) ? System.IO.File.ReadAllLines(opened) : new string[0], l => l.Length == 3).OrderBy(l => Array.IndexOf(expected, l)));
             }
         }
+    
+        [Fact]
+        public void ErrorReportGoesBySmtpBeforeTheLogin()
+        {
+            using (AppWindow app = new AppWindow(suppressMessages: false, firstRun: true))
+            {
+                SettingsForm s = app.WaitForForm<SettingsForm>();
+                System.Net.Sockets.TcpListener smtp = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                smtp.Start();
+                Globals.ReportError.SmtpClient.Host = "127.0.0.1";
+                Globals.ReportError.SmtpClient.Port = ((System.Net.IPEndPoint)smtp.LocalEndpoint).Port;
+                System.Threading.Tasks.Task<string> mail = System.Threading.Tasks.Task.Run(() => ReceiveMail(smtp));
+
+                app.Do(() => AppWindow.Field<TextBox>(s, "tbEBServer").Text = "http://127.0.0.1:1");
+                app.Post(() => AppWindow.Field<Button>(s, "btnEBTestConnection").PerformClick());
+                HelperLibrary.AdvMessageBox box = app.WaitForForm<HelperLibrary.AdvMessageBox>();
+                app.Post(() => AppWindow.Field<Button>(box, "btnSendEmail").PerformClick());
+                Assert.True(mail.Wait(20000));
+                Assert.Contains("Test connection failed.", mail.Result);
+                Assert.Contains("UserLogedIn: False", mail.Result);
+                smtp.Stop();
+                Form sent = Poll.WaitFor(() => app.Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Information")), f => f != null);
+                app.Do(() =>
+                {
+                    sent.Close();
+                    box.Close();
+                    s.Close();
+                });
+            }
+        }
+
+        /// <summary>
+        /// Takes one message as an SMTP server does; its data.
+        /// </summary>
+        static string ReceiveMail(System.Net.Sockets.TcpListener listener)
+        {
+            using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient())
+            using (System.IO.StreamReader reader = new System.IO.StreamReader(client.GetStream()))
+            using (System.IO.StreamWriter writer = new System.IO.StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+            {
+                System.Text.StringBuilder data = new System.Text.StringBuilder();
+                writer.WriteLine("220 localhost");
+                for (string line = reader.ReadLine(); line != null && !line.StartsWith("QUIT"); line = reader.ReadLine())
+                {
+                    if (line.StartsWith("DATA"))
+                    {
+                        writer.WriteLine("354 go on");
+                        for (line = reader.ReadLine(); line != "."; line = reader.ReadLine())
+                            data.AppendLine(line);
+                    }
+                    writer.WriteLine("250 ok");
+                }
+                writer.WriteLine("221 bye");
+                return data.ToString();
+            }
+        }
     }
 }
