@@ -28,38 +28,48 @@ namespace EIOBoardPunch.Tests
         /// </summary>
         public AppWindow(bool suppressMessages = true, bool firstRun = false, bool startInTray = false, int trialStartedDaysAgo = 0)
         {
-            Context.Settings.FirstRun = firstRun;
-            if (firstRun)
-                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Sytaria\EIOBoard Punch", true))
-                    foreach (string name in new[] { "EBServer", "EBUserName", "EBPassword" })
-                        key.DeleteValue(name);
-            Context.Settings.StartInTray = startInTray;
-            Context.Settings.SuppressMessages = suppressMessages;
-            Microsoft.Win32.Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.AddDays(-trialStartedDaysAgo).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
-            Service.Register("demand");
-            // The app and the service share the install folder's database.
-            AppDomain.CurrentDomain.SetData("DataDirectory", Service.Folder);
-
-            Globals.MainF = null;
-            ui = new Thread(() =>
+            try
             {
-                try
+                Context.Settings.FirstRun = firstRun;
+                if (firstRun)
+                    using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Sytaria\EIOBoard Punch", true))
+                        foreach (string name in new[] { "EBServer", "EBUserName", "EBPassword" })
+                            key.DeleteValue(name);
+                Context.Settings.StartInTray = startInTray;
+                Context.Settings.SuppressMessages = suppressMessages;
+                Microsoft.Win32.Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.AddDays(-trialStartedDaysAgo).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+                Service.Register("demand");
+                // The app and the service share the install folder's database.
+                AppDomain.CurrentDomain.SetData("DataDirectory", Service.Folder);
+
+                Globals.MainF = null;
+                ui = new Thread(() =>
                 {
-                    Globals.MainF = new MainForm();
-                    Application.Run(Globals.MainF);
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            if (!Poll.WaitFor(() => Globals.MainF != null && Globals.MainF.IsHandleCreated, up => up))
-                throw new InvalidOperationException("The main window did not open.", failure);
-            if (!firstRun && trialStartedDaysAgo < 30)
-                Poll.WaitFor(() => Get(() => Field<ComboBox>(Form, "cbStatus").SelectedItem != null && Field<TreeListView>(Form, "tvCurrentLog").Items[0].Items.Count > 0), ready => ready);
+                    try
+                    {
+                        Globals.MainF = new MainForm();
+                        Application.Run(Globals.MainF);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                if (!Poll.WaitFor(() => Globals.MainF != null && Globals.MainF.IsHandleCreated, up => up))
+                    throw new InvalidOperationException("The main window did not open.", failure);
+                if (!firstRun && trialStartedDaysAgo < 30)
+                    Poll.WaitFor(() => Get(() => Field<ComboBox>(Form, "cbStatus").SelectedItem != null && Field<TreeListView>(Form, "tvCurrentLog").Items[0].Items.Count > 0), ready => ready);
+            }
+            catch
+            {
+                // A window that did not open leaves the stand-ins, the install and the registry
+                // to put back here.
+                Dispose();
+                throw;
+            }
         }
 
         public MainForm Form
@@ -146,13 +156,15 @@ namespace EIOBoardPunch.Tests
         {
             try
             {
-                if (ui.IsAlive)
+                if (ui != null && ui.IsAlive && Form != null && Form.IsHandleCreated)
                     Do(() => Application.Exit());
-                ui.Join(10000);
+                if (ui != null)
+                    ui.Join(10000);
             }
             finally
             {
-                Globals.Board.Dispose();
+                if (Globals.Board != null)
+                    Globals.Board.Dispose();
                 Service.Dispose();
                 registration.Dispose();
                 Context.Dispose();
