@@ -15,13 +15,13 @@ namespace EIOBoardPunch.Tests
         public void AppStartsLogsInAndWritesItsAdminLog()
         {
             using (BoardContext c = new BoardContext())
-            using (new RegistryValues(BoardContext.Key, "EBPunchTrialStart", "EBPunchDeviceID", "EBPunchActivationCode", "EBPunchActivationDate"))
+            using (new RegistryValues(BoardContext.Key, BoardContext.RegistrationNames))
             using (ServiceInstall install = new ServiceInstall())
             {
                 c.Settings.FirstRun = false;
                 c.Settings.StartInTray = false;
                 c.Settings.SuppressMessages = true;
-                Microsoft.Win32.Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+                BoardContext.TrialStartedDaysAgo(0);
                 foreach (string file in System.IO.Directory.GetFiles(StandInProcess.InstallFolder, "*.dll").Concat(new[] { System.IO.Path.Combine(StandInProcess.InstallFolder, "EIOBoardPunch.exe") }))
                     System.IO.File.Copy(file, System.IO.Path.Combine(install.Folder, System.IO.Path.GetFileName(file)), true);
                 install.Register("demand");

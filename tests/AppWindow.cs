@@ -17,7 +17,7 @@ namespace EIOBoardPunch.Tests
     sealed class AppWindow : IDisposable
     {
         public readonly BoardContext Context = new BoardContext();
-        readonly RegistryValues registration = new RegistryValues(BoardContext.Key, "EBPunchTrialStart", "EBPunchDeviceID", "EBPunchActivationCode", "EBPunchActivationDate");
+        readonly RegistryValues registration = new RegistryValues(BoardContext.Key, BoardContext.RegistrationNames);
         public readonly ServiceInstall Service = new ServiceInstall();
         readonly Thread ui;
         Exception failure;
@@ -37,7 +37,7 @@ namespace EIOBoardPunch.Tests
                             key.DeleteValue(name);
                 Context.Settings.StartInTray = startInTray;
                 Context.Settings.SuppressMessages = suppressMessages;
-                Microsoft.Win32.Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.AddDays(-trialStartedDaysAgo).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+                BoardContext.TrialStartedDaysAgo(trialStartedDaysAgo);
                 Service.Register("demand");
                 // The app and the service share the install folder's database.
                 AppDomain.CurrentDomain.SetData("DataDirectory", Service.Folder);

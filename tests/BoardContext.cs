@@ -21,6 +21,16 @@ namespace EIOBoardPunch.Tests
             "RemotingTCPPort", "RemotingIPAddress", "RejectRemoteRequests", "PurgeHistory", "FirstRun", "StartInTray", "SuppressMessages"
         };
 
+        /// <summary>
+        /// The values of this machine's registration and trial.
+        /// </summary>
+        public static readonly string[] RegistrationNames = { "EBPunchTrialStart", "EBPunchDeviceID", "EBPunchActivationCode", "EBPunchActivationDate" };
+
+        public static void TrialStartedDaysAgo(int days)
+        {
+            Microsoft.Win32.Registry.SetValue(Key, "EBPunchTrialStart", DateTime.Now.AddDays(-days).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+        }
+
         public readonly EBServerStandIn Server = new EBServerStandIn();
         public readonly TestDatabase Database = new TestDatabase();
         readonly RegistryValues saved = new RegistryValues(Key, SettingNames);

@@ -17,19 +17,11 @@ namespace EIOBoardPunch.Tests
 {
     public class ServiceTests
     {
-        static readonly string[] RegistrationNames = { "EBPunchTrialStart", "EBPunchDeviceID", "EBPunchActivationCode", "EBPunchActivationDate" };
-
-        static void TrialStartedDaysAgo(int days)
-        {
-            Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", DateTime.Now.AddDays(-days).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
-        }
-
-
         [Fact]
         public void ServiceRunsUnderMonoService()
         {
             using (BoardContext c = new BoardContext())
-            using (new RegistryValues(BoardContext.Key, RegistrationNames))
+            using (new RegistryValues(BoardContext.Key, BoardContext.RegistrationNames))
             using (SerialPair reader = new SerialPair())
             using (ServiceInstall install = new ServiceInstall())
             {
@@ -37,7 +29,7 @@ namespace EIOBoardPunch.Tests
                 c.Settings.Com1Option = COMM_Option.COMM_OPT_PCPROX;
                 c.Settings.StatusSys1 = 2;
                 c.Settings.PurgeHistory = 30;
-                TrialStartedDaysAgo(0);
+                BoardContext.TrialStartedDaysAgo(0);
                 AppDomain.CurrentDomain.SetData("DataDirectory", install.Folder);
                 DABoard log = new DABoard(c.Settings);
                 log.LogHeaderTA.InsertLogHeader("admin", c.Server.Url, 1, "Test Org", DateTime.Now.AddDays(-40), "Succeeded", "", "Windows_Service");
@@ -72,10 +64,10 @@ namespace EIOBoardPunch.Tests
         public void ServiceStopsAtTheRegistrationGateWhenTheTrialIsOver()
         {
             using (BoardContext c = new BoardContext())
-            using (new RegistryValues(BoardContext.Key, RegistrationNames))
+            using (new RegistryValues(BoardContext.Key, BoardContext.RegistrationNames))
             using (ServiceInstall install = new ServiceInstall())
             {
-                TrialStartedDaysAgo(31);
+                BoardContext.TrialStartedDaysAgo(31);
                 install.Register("demand");
                 AdvServiceController sc = new AdvServiceController("EBPunchService");
                 Assert.Equal(ServiceStartupType.Manual, sc.ServiceStartupType);
@@ -97,10 +89,10 @@ namespace EIOBoardPunch.Tests
         public void InstallerStopsAndUnregistersTheOldService()
         {
             using (BoardContext c = new BoardContext())
-            using (new RegistryValues(BoardContext.Key, RegistrationNames))
+            using (new RegistryValues(BoardContext.Key, BoardContext.RegistrationNames))
             using (ServiceInstall install = new ServiceInstall())
             {
-                TrialStartedDaysAgo(0);
+                BoardContext.TrialStartedDaysAgo(0);
                 install.Register("auto");
                 AdvServiceController sc = new AdvServiceController("EBPunchService");
                 sc.Start();
@@ -126,7 +118,7 @@ namespace EIOBoardPunch.Tests
         [Fact]
         public void RegistrationGate()
         {
-            using (new RegistryValues(BoardContext.Key, RegistrationNames))
+            using (new RegistryValues(BoardContext.Key, BoardContext.RegistrationNames))
             {
                 InstallationSession session = new InstallationSession(EBInterfaces.EBPunch);
                 Version version = new Version(1, 0);
@@ -134,11 +126,11 @@ namespace EIOBoardPunch.Tests
                 // The first question starts the trial.
                 Assert.Equal(30, session.GetTrialDaysLeft());
                 Assert.NotNull(Registry.GetValue(BoardContext.Key, "EBPunchTrialStart", null));
-                TrialStartedDaysAgo(10);
+                BoardContext.TrialStartedDaysAgo(10);
                 Assert.Equal(20, session.GetTrialDaysLeft());
                 SoftwareActivation.ValidateRegistration(session, version, false);
 
-                TrialStartedDaysAgo(31);
+                BoardContext.TrialStartedDaysAgo(31);
                 Assert.Equal(0, session.GetTrialDaysLeft());
                 Assert.Throws<PException>(() => SoftwareActivation.ValidateRegistration(session, version, false));
                 Registry.SetValue(BoardContext.Key, "EBPunchTrialStart", "not a date");
