@@ -355,8 +355,10 @@ namespace EIOBoardPunch.Tests
                 Assert.False(app.Get(() => f.Visible));
                 Assert.False(app.Exited(500));
 
-                app.Do(() => AppWindow.Raise(f, "exitToolStripMenuItem_Click"));
+                app.Do(() => AppWindow.Field<ToolStripMenuItem>(f, "exitToolStripMenuItem1").PerformClick());
                 Assert.True(app.Exited(10000));
+                // Program's end logged the app's sessions out on the server.
+                Assert.Equal(0L, app.Context.Server.Query("SELECT COUNT(*) AS Open FROM Sessions WHERE EndedAt IS NULL").Rows[0]["Open"]);
             }
         }
     

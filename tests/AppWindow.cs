@@ -8,10 +8,10 @@ using EIOBoard_Punch;
 namespace EIOBoardPunch.Tests
 {
     /// <summary>
-    /// The desktop app in this process, its main window created and run as Program does on a UI
-    /// thread of its own, against the server stand-in, a local database copy and a registered
-    /// service, with a running trial; ready once the background login has filled the status box and
-    /// the listener has written its Started line.
+    /// The desktop app in this process, started by Program.Main on a UI thread of its own, against
+    /// the server stand-in, a local database copy and a registered service, with a running trial;
+    /// ready once the background login has filled the status box and the listener has written its
+    /// Started line.
     /// The test drives the forms through Do / Post on the UI thread.
     /// </summary>
     sealed class AppWindow : IDisposable
@@ -47,12 +47,16 @@ namespace EIOBoardPunch.Tests
                 {
                     try
                     {
-                        Globals.MainF = new MainForm();
-                        Application.Run(Globals.MainF);
+                        typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
                     }
                     catch (Exception ex)
                     {
                         failure = ex;
+                    }
+                    finally
+                    {
+                        // The admin log Program opens is left to the next run's own.
+                        System.Diagnostics.Trace.Listeners.Remove(System.Diagnostics.Process.GetCurrentProcess().ProcessName);
                     }
                 });
                 ui.SetApartmentState(ApartmentState.STA);
@@ -163,7 +167,8 @@ namespace EIOBoardPunch.Tests
             }
             finally
             {
-                if (Globals.Board != null)
+                // Program disposes the board when the message loop ends.
+                if (Globals.Board != null && (ui == null || ui.IsAlive))
                     Globals.Board.Dispose();
                 Service.Dispose();
                 registration.Dispose();

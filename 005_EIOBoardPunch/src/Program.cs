@@ -27,6 +27,10 @@ namespace EIOBoard_Punch
             Application.SetCompatibleTextRenderingDefault(false);
             Globals.MainF = new MainForm();
             Application.Run(Globals.MainF);
+            // The board logs out here: under Mono a web call from its finalizer at exit never
+            // returns.
+            if (Globals.Board != null)
+                Globals.Board.Dispose();
         }
     }
 }
