@@ -144,6 +144,41 @@ namespace EIOBoardPunch.Tests
         }
     
         [Fact]
+        public void SettingsSaveKeepsTheTabsThatWereNotOpened()
+        {
+            using (AppWindow app = new AppWindow())
+            {
+                // What an earlier run stored.
+                app.Do(() =>
+                {
+                    Globals.Settings.Com1Option = DAEBPunch.COMM_Option.COMM_OPT_PCPROX;
+                    Globals.Settings.Com2Option = DAEBPunch.COMM_Option.COMM_OPT_MAGNETIC_STRIP;
+                    Globals.Settings.StartInTray = true;
+                    Globals.Settings.ShowSerialPortDebugInfo = true;
+                });
+                app.Post(() => app.Form.settingsToolStripMenuItem_Click(app.Form, EventArgs.Empty));
+                SettingsForm s = app.WaitForForm<SettingsForm>();
+                app.Do(() =>
+                {
+                    AppWindow.Field<TabControl>(s, "tcSettings").SelectedTab = AppWindow.Field<TabPage>(s, "tabDoorControl");
+                    Button save = AppWindow.Field<Button>(s, "btnSave");
+                    Assert.False(save.Enabled);
+                    AppWindow.Field<CheckBox>(s, "chkOpenBeep").Checked = true;
+                    Assert.True(save.Enabled);
+                    AppWindow.Field<TextBox>(s, "tbOpenTime").Text = "9";
+                    save.PerformClick();
+                });
+                DAEBPunch.DASetting saved = new DAEBPunch.DASetting();
+                Assert.True(saved.DoorOpenBeep);
+                Assert.Equal(9, saved.DoorOpenTime);
+                Assert.Equal(DAEBPunch.COMM_Option.COMM_OPT_PCPROX, saved.Com1Option);
+                Assert.Equal(DAEBPunch.COMM_Option.COMM_OPT_MAGNETIC_STRIP, saved.Com2Option);
+                Assert.True(saved.StartInTray);
+                Assert.True(saved.ShowSerialPortDebugInfo);
+            }
+        }
+
+        [Fact]
         public void RelayManagerAddsEditsAndRemovesTheServersRelays()
         {
             using (AppWindow app = new AppWindow())

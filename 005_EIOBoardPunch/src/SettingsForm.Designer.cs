@@ -1137,6 +1137,7 @@ namespace EIOBoard_Punch
             this.chkEchoAction.TabIndex = 36;
             this.chkEchoAction.Text = "Send Door Signal to All Connected Ports";
             this.chkEchoAction.UseVisualStyleBackColor = true;
+            this.chkEchoAction.CheckedChanged += new System.EventHandler( this.Value_Changed );
             // 
             // chkEnableKeypadControl
             // 
@@ -1148,6 +1149,7 @@ namespace EIOBoard_Punch
             this.chkEnableKeypadControl.Text = "Enable Keypad Control";
             this.chkEnableKeypadControl.UseVisualStyleBackColor = true;
             this.chkEnableKeypadControl.Visible = false;
+            this.chkEnableKeypadControl.CheckedChanged += new System.EventHandler( this.Value_Changed );
             // 
             // chkOpenBeep
             // 
@@ -1158,6 +1160,7 @@ namespace EIOBoard_Punch
             this.chkOpenBeep.TabIndex = 29;
             this.chkOpenBeep.Text = "Open Beep";
             this.chkOpenBeep.UseVisualStyleBackColor = true;
+            this.chkOpenBeep.CheckedChanged += new System.EventHandler( this.Value_Changed );
             // 
             // chkDoorControl
             // 
@@ -1168,6 +1171,7 @@ namespace EIOBoard_Punch
             this.chkDoorControl.TabIndex = 28;
             this.chkDoorControl.Text = "Door Control";
             this.chkDoorControl.UseVisualStyleBackColor = true;
+            this.chkDoorControl.CheckedChanged += new System.EventHandler( this.Value_Changed );
             // 
             // tabDCPort1
             // 

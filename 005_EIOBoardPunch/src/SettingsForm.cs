@@ -85,6 +85,8 @@ namespace EIOBoard_Punch
                 tbEBUsername.Text = Globals.Settings.EBUserName;
                 tbEBPassword.Text = Globals.Settings.EBPassword;
                 tbComment.Text = Globals.Settings.DefaultComment;
+                // Every tab shows the stored settings, so Save and Apply keep what was not touched.
+                TcSettings_SelectedIndexChanged( null, EventArgs.Empty );
 
                 btnApply.Enabled = Globals.Board.CachedLoginCheck == null;//We enable the apply button if we haven't logged in yet. Helps with initial setup.
                 btnSave.Enabled = Globals.Board.CachedLoginCheck == null;//We enable the apply button if we haven't logged in yet. Helps with initial setup.
