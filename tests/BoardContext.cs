@@ -26,9 +26,14 @@ namespace EIOBoardPunch.Tests
         /// </summary>
         public static readonly string[] RegistrationNames = { "EBPunchTrialStart", "EBPunchDeviceID", "EBPunchActivationCode", "EBPunchActivationDate" };
 
+        /// <summary>
+        /// Written to disk at once (Mono does it some seconds later), for the service process.
+        /// </summary>
         public static void TrialStartedDaysAgo(int days)
         {
             Microsoft.Win32.Registry.SetValue(Key, "EBPunchTrialStart", DateTime.Now.AddDays(-days).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Key.Substring(Key.IndexOf('\\') + 1)))
+                key.Flush();
         }
 
         public readonly EBServerStandIn Server = new EBServerStandIn();

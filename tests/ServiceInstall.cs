@@ -55,14 +55,8 @@ namespace EIOBoardPunch.Tests
             }
         }
 
-        /// <summary>
-        /// Registers the service. Mono writes registry changes to disk some seconds after they
-        /// are made, so they are flushed first for the service process to read them.
-        /// </summary>
         public void Register(string start)
         {
-            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\Sytaria\EIOBoard Punch"))
-                key.Flush();
             Mono(Path.Combine(StandInProcess.InstallFolder, "sc.exe"), "create EBPunchService binPath= " + Exe + " start= " + start);
         }
 

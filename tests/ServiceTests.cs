@@ -25,16 +25,17 @@ namespace EIOBoardPunch.Tests
             using (SerialPair reader = new SerialPair())
             using (ServiceInstall install = new ServiceInstall())
             {
-                c.Settings.Com1 = reader.PortName;
-                c.Settings.Com1Option = COMM_Option.COMM_OPT_PCPROX;
-                c.Settings.StatusSys1 = 2;
-                c.Settings.PurgeHistory = 30;
                 BoardContext.TrialStartedDaysAgo(0);
                 AppDomain.CurrentDomain.SetData("DataDirectory", install.Folder);
                 DABoard log = new DABoard(c.Settings);
                 log.LogHeaderTA.InsertLogHeader("admin", c.Server.Url, 1, "Test Org", DateTime.Now.AddDays(-40), "Succeeded", "", "Windows_Service");
                 int oldHeader = log.LogHeaderTA.GetMaxID().Value;
                 install.Register("auto");
+                // Written right before the start: the service reads what DASetting wrote.
+                c.Settings.Com1 = reader.PortName;
+                c.Settings.Com1Option = COMM_Option.COMM_OPT_PCPROX;
+                c.Settings.StatusSys1 = 2;
+                c.Settings.PurgeHistory = 30;
 
                 AdvServiceController sc = new AdvServiceController("EBPunchService");
                 Assert.Equal(ServiceStartupType.Automatic, sc.ServiceStartupType);

@@ -2192,6 +2192,11 @@ namespace DAEBPunch {
         private void SetValue(string keyName, string valueName, object value, RegistryValueKind valueKind)
         {
             Registry.SetValue(keyName, valueName, value, valueKind);
+            // Mono writes a changed key to disk some seconds later; it is written now, so that
+            // the service started right after a Save reads the new value.
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(keyName.Substring(keyName.IndexOf('\\') + 1))) {
+                key.Flush();
+            }
         }
 
     }
