@@ -392,6 +392,7 @@ namespace EIOBoardPunch.Tests
 
                 app.Do(() => AppWindow.Field<ToolStripMenuItem>(f, "exitToolStripMenuItem1").PerformClick());
                 Assert.True(app.Exited(10000));
+                Assert.False(AppWindow.Field<NotifyIcon>(f, "niTray").Visible);
                 // Program's end logged the app's sessions out on the server.
                 Assert.Equal(0L, app.Context.Server.Query("SELECT COUNT(*) AS Open FROM Sessions WHERE EndedAt IS NULL").Rows[0]["Open"]);
             }

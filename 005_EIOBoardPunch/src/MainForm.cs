@@ -150,6 +150,9 @@ namespace EIOBoard_Punch
       {
          try
          {
+            // Mono's NotifyIcon is not disposed with the form; an icon left shown is removed by its
+            // finalizer at exit, which never returns.
+            niTray.Visible = false;
             Application.Exit();
          }
          catch (Exception ex)
