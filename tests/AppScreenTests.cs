@@ -146,6 +146,8 @@ namespace EIOBoardPunch.Tests
         [Fact]
         public void SettingsSaveKeepsTheTabsThatWereNotOpened()
         {
+            // Start in tray also writes the app's autorun entry.
+            using (new RegistryValues(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows\CurrentVersion\Run", "EIOBoardPunch"))
             using (AppWindow app = new AppWindow())
             {
                 // What an earlier run stored.
