@@ -45,7 +45,12 @@ namespace EIOBoardPunch.Tests
         [Fact]
         public void FirstRunOpensSettingsWhereTestConnectionAndApplyLogIn()
         {
-            using (AppWindow app = new AppWindow(suppressMessages: false, firstRun: true))
+            using (AppWindow app = new AppWindow(suppressMessages: false, firstRun: true, stored: stored =>
+            {
+                stored.Baud1 = 19200;
+                stored.PurgeHistory = 60;
+                stored.DoorLimitAccessToStatus = 3;
+            }))
             {
                 SettingsForm s = app.WaitForForm<SettingsForm>();
                 app.Do(() =>
@@ -70,6 +75,13 @@ namespace EIOBoardPunch.Tests
                     Assert.Equal("Out", AppWindow.Field<ComboBox>(s, "cbStatus2").Text);
                     Assert.Equal("[DO NOT LIMIT]", AppWindow.Field<ComboBox>(s, "cbOnlyIfStatus1").Text);
                     Assert.Equal(new[] { "[DO NOT LIMIT]", "Staff", "Visitors" }, AppWindow.Field<ComboBox>(s, "cmbGroups").Items.Cast<object>().Select(i => i.ToString()));
+                    AppWindow.Field<TextBox>(s, "tbOpenTime").Text = "soon";
+                });
+                // Save with an open time that is no number says so and stays open.
+                Assert.StartsWith("[System.Exception]: Invalid Open Time Value.", app.Message(() => AppWindow.Field<Button>(s, "btnSave").PerformClick()));
+                Assert.True(Poll.WaitFor(() => app.Get(() => s.Visible), visible => !visible, 2000));
+                app.Do(() =>
+                {
                     AppWindow.Field<CheckBox>(s, "chkIotRelay").Checked = true;
                     Assert.Equal(new[] { "Select a Relay", "Front Door" }, AppWindow.Field<ComboBox>(s, "cbIotDevices").Items.Cast<IOTDevice>().Select(r => r.IOTDeviceName));
                     AppWindow.Field<Button>(s, "btnSave").PerformClick();
@@ -80,6 +92,10 @@ namespace EIOBoardPunch.Tests
                 Assert.Equal("At the front desk", saved.DefaultComment);
                 Assert.Equal(1, saved.StatusSys1);
                 Assert.False(saved.FirstRun);
+                // What an earlier run stored is kept by the Apply before the login.
+                Assert.Equal(19200, saved.Baud1);
+                Assert.Equal(60, saved.PurgeHistory);
+                Assert.Equal(3, saved.DoorLimitAccessToStatus);
             }
         }
     
@@ -157,6 +173,7 @@ namespace EIOBoardPunch.Tests
                     Globals.Settings.Com2Option = DAEBPunch.COMM_Option.COMM_OPT_MAGNETIC_STRIP;
                     Globals.Settings.StartInTray = true;
                     Globals.Settings.ShowSerialPortDebugInfo = true;
+                    Globals.Settings.IoTDoorCtlEnabled = true;
                 });
                 app.Post(() => app.Form.settingsToolStripMenuItem_Click(app.Form, EventArgs.Empty));
                 SettingsForm s = app.WaitForForm<SettingsForm>();
@@ -168,9 +185,21 @@ namespace EIOBoardPunch.Tests
                     AppWindow.Field<CheckBox>(s, "chkOpenBeep").Checked = true;
                     Assert.True(save.Enabled);
                     AppWindow.Field<TextBox>(s, "tbOpenTime").Text = "9";
+                    Button apply = AppWindow.Field<Button>(s, "btnApply");
+                    apply.PerformClick();
+                    Assert.False(save.Enabled);
+
+                    // Only the purge time, or only the status of port 3, is a change too.
+                    AppWindow.Field<NumericUpDown>(s, "numPurgeHistory").Value = 45;
+                    Assert.True(save.Enabled);
+                    apply.PerformClick();
+                    AppWindow.Field<ComboBox>(s, "cbStatus3").SelectedIndex = 2;
+                    Assert.True(save.Enabled);
                     save.PerformClick();
                 });
                 DAEBPunch.DASetting saved = new DAEBPunch.DASetting();
+                Assert.Equal(45, saved.PurgeHistory);
+                Assert.Equal(3, saved.StatusSys3);
                 Assert.True(saved.DoorOpenBeep);
                 Assert.Equal(9, saved.DoorOpenTime);
                 Assert.Equal(DAEBPunch.COMM_Option.COMM_OPT_PCPROX, saved.Com1Option);

@@ -24,9 +24,11 @@ namespace EIOBoardPunch.Tests
 
         /// <summary>
         /// A first run has no server settings yet; Load opens Settings, and the test goes on
-        /// once the window is there, as it does when the trial is over.
+        /// once the window is there, as it does when the trial is over. Stored writes what an
+        /// earlier run left in the settings.
         /// </summary>
-        public AppWindow(bool suppressMessages = true, bool firstRun = false, bool startInTray = false, int trialStartedDaysAgo = 0)
+        public AppWindow(bool suppressMessages = true, bool firstRun = false, bool startInTray = false, int trialStartedDaysAgo = 0,
+            Action<DAEBPunch.DASetting> stored = null)
         {
             try
             {
@@ -37,6 +39,8 @@ namespace EIOBoardPunch.Tests
                             key.DeleteValue(name);
                 Context.Settings.StartInTray = startInTray;
                 Context.Settings.SuppressMessages = suppressMessages;
+                if (stored != null)
+                    stored(Context.Settings);
                 BoardContext.TrialStartedDaysAgo(trialStartedDaysAgo);
                 Service.Register("demand");
                 // The app and the service share the install folder's database.

@@ -14,7 +14,7 @@ namespace EIOBoardPunch.Tests
         public static readonly string[] SettingNames =
         {
             "EBServer", "EBUserName", "EBPassword", "DefaultComment", "GuestSignOut", "UpdateKiosk", "ShowSerialPortDebugInfo",
-            "RemoveLeadingDigit", "Com1", "Com1Option", "StatusSys1", "OnlyIfStatusSys1", "Baud1", "Com2", "Com2Option", "StatusSys2",
+            "RemoveLeadingDigit", "Com1", "Com1Option", "StatusSys1", "OnlyIfStatusSys1", "Baud1", "Com2", "Com2Option", "StatusSys2", "StatusSys3",
             "OnlyIfStatusSys2", "Baud2", "Com3Option", "Com4Option", "DoorControl", "DoorOpenBeep", "DoorOpenTime", "DoorOpenTime2",
             "EchoComPortAction", "DoorLimitAccessToGroup", "DoorLimitAccessToStatus", "DoorControlAllowGuests",
             "DoorControlOnlyPreregistered", "IoTDoorCtlEnabled", "IoTIpAddr", "IoTPortNumber", "IoTRelayPort",

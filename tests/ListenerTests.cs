@@ -237,16 +237,18 @@ namespace EIOBoardPunch.Tests
                     reader.Send("55555\r");
                     Assert.Equal("", reader.ReadUntil("OA1", 2000));
 
-                    // A guest within the preregistration window when guests are allowed opens it.
+                    // A guest whose preregistration window began an hour ago, when guests are
+                    // allowed, opens it.
                     c.Settings.DoorControlAllowGuests = true;
                     c.Settings.DoorControlOnlyPreregistered = true;
                     listener.Settings.ClearCache();
+                    c.Server.Query("UPDATE Users SET PreRegistrationStartDate = datetime('now', 'localtime', '-1 hour') WHERE UserSys = 3");
                     reader.Send("55555\r");
                     Assert.StartsWith("OA1", reader.ReadUntil("OA1"));
 
-                    // A guest outside the window does not.
+                    // A guest whose window ended over two hours ago does not.
                     reader.ReadUntil("OD1");
-                    c.Server.Query("UPDATE Users SET PreRegistrationEndDate = datetime('now', 'localtime', '+1 hour') WHERE UserSys = 3");
+                    c.Server.Query("UPDATE Users SET PreRegistrationEndDate = datetime('now', 'localtime', '-3 hours') WHERE UserSys = 3");
                     reader.Send("55555\r");
                     Assert.Equal("", reader.ReadUntil("OA1", 2000));
                 }

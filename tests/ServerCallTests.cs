@@ -162,6 +162,21 @@ namespace EIOBoardPunch.Tests
                 Assert.Equal((dt + shift).ToString(), c.Board.DateOffsetObj(dt.ToString(), false));
                 Assert.Equal(DBNull.Value, c.Board.DateOffsetObj(DBNull.Value, false));
                 Assert.Equal("", c.Board.DateOffsetObj("not a date", false));
+
+                // A server on UTC still shifts the dates of a client elsewhere.
+                c.Server.Query("UPDATE Organizations SET ServerTimeZoneOffset = 0");
+                Environment.SetEnvironmentVariable("TZ", "America/New_York");
+                TimeZoneInfo.ClearCachedData();
+                try
+                {
+                    c.Login();
+                    Assert.Equal(dt - c.Board.ClientTimeZoneOffset, c.Board.DateOffset(dt, false));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("TZ", null);
+                    TimeZoneInfo.ClearCachedData();
+                }
             }
         }
 

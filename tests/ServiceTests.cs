@@ -23,6 +23,7 @@ namespace EIOBoardPunch.Tests
             using (BoardContext c = new BoardContext())
             using (new RegistryValues(BoardContext.Key, BoardContext.RegistrationNames))
             using (SerialPair reader = new SerialPair())
+            using (SerialPair reader2 = new SerialPair())
             using (ServiceInstall install = new ServiceInstall())
             {
                 BoardContext.TrialStartedDaysAgo(0);
@@ -36,6 +37,11 @@ namespace EIOBoardPunch.Tests
                 c.Settings.Com1Option = COMM_Option.COMM_OPT_PCPROX;
                 c.Settings.StatusSys1 = 2;
                 c.Settings.PurgeHistory = 30;
+                c.Settings.Com2 = reader2.PortName;
+                c.Settings.Com2Option = COMM_Option.COMM_OPT_PCPROX;
+                c.Settings.DoorControl = true;
+                c.Settings.DoorOpenTime = 1;
+                c.Settings.EchoComPortAction = true;
 
                 AdvServiceController sc = new AdvServiceController("EBPunchService");
                 Assert.Equal(ServiceStartupType.Automatic, sc.ServiceStartupType);
@@ -51,11 +57,19 @@ namespace EIOBoardPunch.Tests
 
                 reader.Send("12345\r");
                 Assert.Equal(2L, Poll.WaitFor(() => c.Server.Query("SELECT StatusSys FROM Contacts WHERE ContactSys = 11").Rows[0]["StatusSys"], s => 2L.Equals(s)));
+                Assert.StartsWith("OA1", reader2.ReadUntil("OA1"));
+                reader.ReadUntil("OD1OD1");
+
+                // With the echo reader gone, a read opens and closes the reader's door and the
+                // service goes on.
+                reader2.Dispose();
+                reader.Send("12345\r");
+                Assert.StartsWith("OA1OD1", reader.ReadUntil("OD1"));
 
                 sc.Stop();
                 Assert.Equal(ServiceControllerStatus.Stopped, sc.Status);
                 lines = log.LogLineTA.GetLogLinesBySource("Device");
-                Assert.Equal(new[] { "[Started]", "Out", "[Disconnected]" }, lines.Rows.Cast<EBPunchDataSet.LogLineRow>().Select(r => r.StatusName));
+                Assert.Equal(new[] { "[Started]", "Out", "Out", "[Disconnected]" }, lines.Rows.Cast<EBPunchDataSet.LogLineRow>().Select(r => r.StatusName));
                 Assert.Contains("Service stopped.", install.Log);
                 AppDomain.CurrentDomain.SetData("DataDirectory", c.Database.Folder);
             }

@@ -41,7 +41,7 @@ namespace DAEBPunch
 		
 		public event SQLLoadDataAsync DataAsyncCompleted;
 		
-		private TimeSpan serverTimeZoneOffset = TimeSpan.Zero;
+		private TimeSpan? serverTimeZoneOffset = null;
 
 		public DABoard(DASetting daSettings)
 		{
@@ -168,7 +168,7 @@ namespace DAEBPunch
 		{
 			loginCheckData = null;
 			versionCheck = null;
-			serverTimeZoneOffset = TimeSpan.Zero;
+			serverTimeZoneOffset = null;
 			
 			// logout first if we are already in
 			if (session != null) {
@@ -208,6 +208,7 @@ namespace DAEBPunch
 			} catch (Exception exp) {
 				loginCheckData = null;
 				versionCheck = null;
+				availableStatusIsAvailable = groupsIsAvailable = false;
 				if (session != null) {
 					Logout();
 				}
@@ -681,11 +682,11 @@ namespace DAEBPunch
 		{
 			get
 			{
-				if (serverTimeZoneOffset == TimeSpan.Zero) {
+				if (serverTimeZoneOffset == null) {
 					return this.ClientTimeZoneOffset;
 				}
 					
-				return serverTimeZoneOffset;
+				return serverTimeZoneOffset.Value;
 			}
 		}
 
@@ -967,19 +968,21 @@ namespace DAEBPunch
 				return;
 			}
 			if (new PVersion(((EBPunchDataSet.VersionRow)vers.Rows[0]).Version) < PVersion.Create("1.0.1")) {
-				Mono.Data.Sqlite.SqliteConnection cn = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection);
-				cn.Open();
-				Mono.Data.Sqlite.SqliteCommand cmnd = new Mono.Data.Sqlite.SqliteCommand("ALTER TABLE LogLine ADD COLUMN ComData Memo", cn);
-				cmnd.ExecuteNonQuery();
-				cn.Close();
+				using (Mono.Data.Sqlite.SqliteConnection cn = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection)) {
+					cn.Open();
+					Mono.Data.Sqlite.SqliteCommand cmnd = new Mono.Data.Sqlite.SqliteCommand("ALTER TABLE LogLine ADD COLUMN ComData Memo", cn);
+					cmnd.ExecuteNonQuery();
+					cn.Close();
+				}
 				VersionTA.UpdateVersion("1.0.1");
 			}
 			if (new PVersion(((EBPunchDataSet.VersionRow)vers.Rows[0]).Version) < PVersion.Create("1.0.2")) {
-				Mono.Data.Sqlite.SqliteConnection cn = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection);
-				cn.Open();
-				Mono.Data.Sqlite.SqliteCommand cmnd = new Mono.Data.Sqlite.SqliteCommand("ALTER TABLE LogLine ADD COLUMN [Returning] DateTime", cn);
-				cmnd.ExecuteNonQuery();
-				cn.Close();
+				using (Mono.Data.Sqlite.SqliteConnection cn = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection)) {
+					cn.Open();
+					Mono.Data.Sqlite.SqliteCommand cmnd = new Mono.Data.Sqlite.SqliteCommand("ALTER TABLE LogLine ADD COLUMN [Returning] DateTime", cn);
+					cmnd.ExecuteNonQuery();
+					cn.Close();
+				}
 				VersionTA.UpdateVersion("1.0.2");
 			}
 		}

@@ -168,9 +168,9 @@ namespace DAEBPunch
                                                   DateTime.Now, actionStatus.ToString()
                                                   , message ?? string.Empty, SourceUI.ToString());
 
-                // Takes the newest header ID as the one just inserted. Every later log line is
-                // tied to this ID.
-                this.LogHeaderID = board.LogHeaderTA.GetMaxID();
+                // Takes the newest header of this source as the one just inserted. Every later
+                // log line is tied to this ID.
+                this.LogHeaderID = board.LogHeaderTA.GetLastHeader(SourceUI.ToString());
                 if (HeaderInserted != null)
                 {
                     this.HeaderInserted.Invoke(this, new EBPunchListenerEventArgs(SourceUI, this.LogHeaderID, message));
@@ -724,11 +724,11 @@ namespace DAEBPunch
 
                             if (isPreReg == true)
                             {
-                                // The preregistration window must start at least two hours before
-                                // now and end at least two hours after. At 10:00 that means a
-                                // start of 08:00 or earlier and an end of 12:00 or later.
-                                if (preRegStartDate <= DateTime.Now.AddHours(-2)
-                                    && preRegEndDate >= DateTime.Now.AddHours(2))
+                                // The door opens from two hours before the preregistration window
+                                // starts until two hours after it ends. At 10:00 that means a
+                                // start of 12:00 or earlier and an end of 08:00 or later.
+                                if (preRegStartDate <= DateTime.Now.AddHours(2)
+                                    && preRegEndDate >= DateTime.Now.AddHours(-2))
                                 {
                                     openDoor = true;
                                     return openDoor;
@@ -766,44 +766,51 @@ namespace DAEBPunch
 
         /// <summary>
         /// Chooses between two relay paths. Serial is used for PCPRox ports when IoT control is
-        /// off; the network relay is used when IoT control is on. The caller does not wait, and the
-        /// serial path has no catch of its own.
+        /// off; the network relay is used when IoT control is on. The caller does not wait, so each
+        /// path traces its own errors.
         /// </summary>
         private async void SendDoorControlAsync(Object sender, EBSerialDataReceivedEventArgs e)
         {
             //Traditional ComPort Control Path
             if (Settings.DoorControl && e.Com != null && e.Com.ComOption == COMM_Option.COMM_OPT_PCPROX && settings.IoTDoorCtlEnabled == false && e.Com.IsOpen == true)
             {
-                System.Diagnostics.Trace.WriteLine(string.Format("[{0} {1}]: Open the door", e.Com.PortName, e.Com.ComOption.ToString()));
-                e.Com.OpenDoorControl();
-                if (Settings.DoorOpenBeep == true)
+                try
                 {
-                    e.Com.BeepDoorOpen();
-                }
-                // Closing happens on a pool thread after the port's open time, so the punch
-                // handler is not held up.
-                System.Threading.ThreadPool.QueueUserWorkItem(thDoorControl, e);
-                // Echo mirrors a door action only between Com1 and Com2.
-                if (e.Com == coms.Com1 && coms.Com2 != null && settings.EchoComPortAction == true)
-                {
-                    System.Diagnostics.Trace.WriteLine(string.Format("[{0} COM2]: Open the door", e.Com.PortName, e.Com.ComOption.ToString()));
-                    coms.Com2.Write("OA1"); // relay 1 on Com 2
+                    System.Diagnostics.Trace.WriteLine(string.Format("[{0} {1}]: Open the door", e.Com.PortName, e.Com.ComOption.ToString()));
+                    e.Com.OpenDoorControl();
                     if (Settings.DoorOpenBeep == true)
                     {
-                        coms.Com2.BeepDoorOpen();
+                        e.Com.BeepDoorOpen();
                     }
+                    // Closing happens on a pool thread after the port's open time, so the punch
+                    // handler is not held up.
                     System.Threading.ThreadPool.QueueUserWorkItem(thDoorControl, e);
-                }
-                else if (e.Com == coms.Com2 && coms.Com1 != null && settings.EchoComPortAction == true)
-                {
-                    System.Diagnostics.Trace.WriteLine(string.Format("[{0} COM1]: Open the door", e.Com.PortName, e.Com.ComOption.ToString()));
-                    coms.Com1.Write("OA1");
-                    if (Settings.DoorOpenBeep == true)
+                    // Echo mirrors a door action only between Com1 and Com2.
+                    if (e.Com == coms.Com1 && coms.Com2 != null && settings.EchoComPortAction == true)
                     {
-                        coms.Com1.BeepDoorOpen();
+                        System.Diagnostics.Trace.WriteLine(string.Format("[{0} COM2]: Open the door", e.Com.PortName, e.Com.ComOption.ToString()));
+                        coms.Com2.Write("OA1"); // relay 1 on Com 2
+                        if (Settings.DoorOpenBeep == true)
+                        {
+                            coms.Com2.BeepDoorOpen();
+                        }
+                        System.Threading.ThreadPool.QueueUserWorkItem(thDoorControl, e);
                     }
+                    else if (e.Com == coms.Com2 && coms.Com1 != null && settings.EchoComPortAction == true)
+                    {
+                        System.Diagnostics.Trace.WriteLine(string.Format("[{0} COM1]: Open the door", e.Com.PortName, e.Com.ComOption.ToString()));
+                        coms.Com1.Write("OA1");
+                        if (Settings.DoorOpenBeep == true)
+                        {
+                            coms.Com1.BeepDoorOpen();
+                        }
 
-                    System.Threading.ThreadPool.QueueUserWorkItem(thDoorControl, e);
+                        System.Threading.ThreadPool.QueueUserWorkItem(thDoorControl, e);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Trace.WriteLine(string.Format("[Error: {0}] ", e.Com.PortName) + AdvMessageBox.PrintExceptionRec(ex));
                 }
             }
 

@@ -139,6 +139,7 @@ namespace WS_EIOBoard_Punch
                         {
                             System.Threading.Thread.Sleep(100);
                         }
+                        delete_.Dispose();
                     }
                 }
             }

@@ -28,6 +28,7 @@ namespace EIOBoard_Punch {
                     Globals.ReportError.Error = AdvMessageBox.PrintExceptionRec(Ex);
                     Globals.ReportError.MainInfo = Globals.MainF.GetMainInfo();
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             } catch {
                 // Any failure in tracing, the status update or the custom dialog falls back to a
@@ -59,6 +60,7 @@ namespace EIOBoard_Punch {
                     Globals.ReportError.Error = Message;
                     Globals.ReportError.MainInfo = Globals.MainF.GetMainInfo();
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             } catch {
                 MessageBox.Show(Message, Title);

@@ -299,11 +299,13 @@ namespace EIOBoard_Punch
                foreach (TreeListViewItem item in tvCurrentLog.Items)
                {
                   item.Items.Clear();
+                  item.SubItems[2].Text = "0 input, 0 error, 0 successful";
                }
 
                foreach (TreeListViewItem item in tvAllLog.Items)
                {
                   item.Items.Clear();
+                  item.SubItems[2].Text = "0 input, 0 error, 0 successful";
                }
 
                Globals.Board.LogHeaderTA.DeleteLogHeader(null, 1);

@@ -109,9 +109,9 @@ namespace EIOBoard_Punch
         {
             try
             {
-                // BtnApply_Click catches and shows its own exceptions, so the dialog still closes
-                // with OK even when applying failed. When Apply is disabled nothing is saved here
-                // beyond what an earlier Apply stored.
+                // BtnApply_Click hands its exceptions on to the catch below, so the dialog stays
+                // open when applying failed. When Apply is disabled nothing is saved here beyond
+                // what an earlier Apply stored.
                 if( btnApply.Enabled ) BtnApply_Click( sender, e );
                 DialogResult = DialogResult.OK;
                 Close();
@@ -231,6 +231,7 @@ namespace EIOBoard_Punch
             }
             catch( Exception ex )
             {
+                if( sender == btnSave ) throw;
                 AdvMessageBoxExt.Show( ex, "Error" );
             }
             finally
@@ -279,10 +280,8 @@ namespace EIOBoard_Punch
         }
 
         /// <summary>
-        /// Only the purge value and the first open time are checked before anything is written. A
-        /// failed check throws, shows the offending tab and leaves settings untouched. The later
-        /// open times go straight through Convert.ToInt32, so non-numeric text there throws after
-        /// the earlier settings have already been written.
+        /// The purge value and the open times are checked before anything is written. A failed
+        /// check throws, shows the offending tab and leaves settings untouched.
         /// </summary>
         private void SaveSetting()
         {
@@ -293,7 +292,8 @@ namespace EIOBoard_Punch
                 throw new Exception( "Invalid Purge History Value." );
             }
 
-            if( !Int32.TryParse( tbOpenTime.Text, out int result ) || result < 0 )
+            if( !Int32.TryParse( tbOpenTime.Text, out int result ) || result < 0 || !Int32.TryParse( tbOpenTime2.Text, out _ ) ||
+                !Int32.TryParse( tbOpenTime3.Text, out _ ) || !Int32.TryParse( tbOpenTime4.Text, out _ ) )
             {
                 tcSettings.SelectedTab = tabDoorControl;
                 tbOpenTime.Focus();
@@ -334,17 +334,17 @@ namespace EIOBoard_Punch
             if( Globals.Settings.EBServer != tbEBServer.Text || Globals.Settings.EBUserName != tbEBUsername.Text || Globals.Settings.EBPassword != tbEBPassword.Text )
                 NeedRestartEBServer = true;
 
-            if( Globals.Settings.Com1 != cbPort1.SelectedText || Globals.Settings.Com1Option != com1option ||
-                Globals.Settings.Com2 != cbPort2.SelectedText || Globals.Settings.Com2Option != com2option ||
-                Globals.Settings.Com3 != cbPort3.SelectedText || Globals.Settings.Com3Option != com3option ||
-                Globals.Settings.Com4 != cbPort4.SelectedText || Globals.Settings.Com4Option != com4option ||
+            if( Globals.Settings.Com1 != cbPort1.Text || Globals.Settings.Com1Option != com1option ||
+                Globals.Settings.Com2 != cbPort2.Text || Globals.Settings.Com2Option != com2option ||
+                Globals.Settings.Com3 != cbPort3.Text || Globals.Settings.Com3Option != com3option ||
+                Globals.Settings.Com4 != cbPort4.Text || Globals.Settings.Com4Option != com4option ||
                 Globals.Settings.RemoveLeadingDigit != chkRemoveLeadingDigit.Checked ||
                 Globals.Settings.ShowSerialPortDebugInfo != chkShowSerialPortDebugInfo.Checked ||
                 Globals.Settings.DoorControl != chkDoorControl.Checked ||
                 Globals.Settings.DoorKeypadControl != chkEnableKeypadControl.Checked ||
                 Globals.Settings.DoorOpenBeep != chkOpenBeep.Checked ||
                 Globals.Settings.EchoComPortAction != chkEchoAction.Checked ||
-                Globals.Settings.DoorOpenTime.ToString() != tbOpenTime.SelectedText || 
+                Globals.Settings.DoorOpenTime.ToString() != tbOpenTime.Text || 
                 Globals.Settings.IoTDoorCtlEnabled != chkIotRelay.Checked||
                 Globals.Settings.IoTDeviceSys != Convert.ToInt32( cbIotDevices.SelectedValue ))
             {
@@ -486,8 +486,8 @@ namespace EIOBoard_Punch
 
         /// <summary>
         /// A null sender means refresh every tab; a real sender means refresh only the selected
-        /// tab. Without a cached login the Comms and Door Control branches return early. A
-        /// refresh-all then stops at the first of them and leaves the later tabs unfilled.
+        /// tab. Without a cached login a click on the Comms or Door Control tab only shows a
+        /// message; a refresh-all fills every tab but the statuses and groups.
         /// </summary>
         private void TcSettings_SelectedIndexChanged( object sender, EventArgs e )
         {
@@ -506,10 +506,12 @@ namespace EIOBoard_Punch
                             cbOnlyIfStatus3.Enabled = cbOnlyIfStatus4.Enabled = false;
                         btnApply.Enabled = true;//We enable the apply button if we haven't logged in yet. Helps with initial setup.
                         btnSave.Enabled = true;//We enable the apply button if we haven't logged in yet. Helps with initial setup.
-                        UseWaitCursor = false;
                         if( sender != null )//Show this message when user clicks on comms tab.
+                        {
+                            UseWaitCursor = false;
                             AdvMessageBoxExt.Show( "Press Apply to refresh Status items.", "You must login first to the Database." );
-                        return;
+                            return;
+                        }
                     }
                     else if( Globals.Board.CachedAvailableStatuses != null )
                     {
@@ -723,10 +725,12 @@ namespace EIOBoard_Punch
                         cmbGroups.Enabled = false;
                         btnApply.Enabled = true;//We enable the apply button if we haven't logged in yet. Helps with initial setup.
                         btnSave.Enabled = true;//We enable the apply button if we haven't logged in yet. Helps with initial setup.
-                        UseWaitCursor = false;
                         if( sender != null )//Show this message when user clicks on door control tab.
+                        {
+                            UseWaitCursor = false;
                             AdvMessageBoxExt.Show( "Press Apply to refresh Status items.", "You must login first to the Database." );
-                        return;
+                            return;
+                        }
                     }
                     else if( Globals.Board.CachedGroups != null )
                     {
@@ -812,13 +816,13 @@ namespace EIOBoard_Punch
 
         /// <summary>
         /// Clears the combo before filling, so repeated refreshes do not pile up entries. Without a
-        /// cached login and status table, only the optional default entry is added.
+        /// cached login and status table nothing is added, and SaveSetting keeps the stored status.
         /// </summary>
         private void FillComboStatus( AdvComboBox cmbStatuses, bool addDefault = false )
         {
             cmbStatuses.Items.Clear();
             cmbStatuses.BindingContext = new BindingContext();
-            if( addDefault )
+            if( addDefault && Globals.Board.CachedLoginCheck != null && Globals.Board.CachedAvailableStatuses != null )
                 cmbStatuses.Items.Add( new Item( "[DO NOT LIMIT]", -1 ) );
 
             if( Globals.Board.CachedLoginCheck != null && Globals.Board.CachedAvailableStatuses != null )
@@ -1064,10 +1068,9 @@ namespace EIOBoard_Punch
         #region Value_Changed Functions
 
         /// <summary>
-        /// While UseWaitCursor is true nothing happens. For AdvComboBox senders only cmbGroups,
-        /// cbStatus1 and cbStatus2 are compared with the saved value, and Apply is enabled only on
-        /// a real difference. Other AdvComboBoxes return without enabling it. Every other sender
-        /// enables Apply outright.
+        /// While UseWaitCursor is true nothing happens. For the status AdvComboBoxes the tag is
+        /// compared with the saved value, and Apply is enabled only on a real difference. Every
+        /// other sender, the port combos among them, enables Apply outright.
         /// </summary>
         private void Value_Changed( object sender, EventArgs e )
         {
@@ -1079,7 +1082,18 @@ namespace EIOBoard_Punch
                     if( cb == cmbGroups ) OriginalSetting = Globals.Settings.DoorLimitAccessToGroup;
                     else if( cb == cbStatus1 ) OriginalSetting = Globals.Settings.StatusSys1;
                     else if( cb == cbStatus2 ) OriginalSetting = Globals.Settings.StatusSys2;
-                    else return;
+                    else if( cb == cbStatus3 ) OriginalSetting = Globals.Settings.StatusSys3;
+                    else if( cb == cbStatus4 ) OriginalSetting = Globals.Settings.StatusSys4;
+                    else if( cb == cbOnlyIfStatus1 ) OriginalSetting = Globals.Settings.OnlyIfStatusSys1;
+                    else if( cb == cbOnlyIfStatus2 ) OriginalSetting = Globals.Settings.OnlyIfStatusSys2;
+                    else if( cb == cbOnlyIfStatus3 ) OriginalSetting = Globals.Settings.OnlyIfStatusSys3;
+                    else if( cb == cbOnlyIfStatus4 ) OriginalSetting = Globals.Settings.OnlyIfStatusSys4;
+                    else
+                    {
+                        btnApply.Enabled = true;
+                        btnSave.Enabled = true;
+                        return;
+                    }
 
                     if( Convert.ToInt32( ( (Item)cb.SelectedItem ).Tag ) != OriginalSetting )
                     {
@@ -1185,8 +1199,7 @@ namespace EIOBoard_Punch
 
         /// <summary>
         /// Wired to the relay number, some port number, purge history and third open-time controls,
-        /// but it compares only the eight relay and port values. A change that leaves those equal
-        /// to the saved settings does not enable Apply here.
+        /// and compares each of them with its saved setting.
         /// </summary>
         private void NumRelayNumber_ValueChanged( object sender, EventArgs e )
         {
@@ -1200,7 +1213,9 @@ namespace EIOBoard_Punch
                     Globals.Settings.IoTRelayPort != numRelayNumber.Value ||
                     Globals.Settings.IoTRelayPort2 != numRelayNumber2.Value ||
                     Globals.Settings.IoTRelayPort3 != numRelayNumber3.Value ||
-                    Globals.Settings.IoTRelayPort4 != numRelayNumber4.Value )
+                    Globals.Settings.IoTRelayPort4 != numRelayNumber4.Value ||
+                    Globals.Settings.PurgeHistory != numPurgeHistory.Value ||
+                    Globals.Settings.DoorOpenTime3.ToString() != tbOpenTime3.Text )
                 {
                     btnApply.Enabled = true;
                     btnSave.Enabled = true;
@@ -1209,9 +1224,9 @@ namespace EIOBoard_Punch
         }
 
         /// <summary>
-        /// While cmbGroups has a selection, only cmbGroups itself is compared with its setting; the
-        /// status combos wired here return early. With no selection the relay keys and port numbers
-        /// are compared instead. A null SelectedValue converts to 0.
+        /// While cmbGroups has a selection, the group and status combo of each door is compared with
+        /// its setting. With no selection the relay keys and port numbers are compared instead. A
+        /// null SelectedValue converts to 0.
         /// </summary>
         private void DoorControl_SelectedIndexChanged( object sender, EventArgs e )
         {
@@ -1225,6 +1240,13 @@ namespace EIOBoard_Punch
                         if( cb == cmbGroups ) OriginalSetting = Globals.Settings.DoorLimitAccessToGroup;
                         else if( cb == cbStatus1 ) OriginalSetting = Globals.Settings.StatusSys1;
                         else if( cb == cbStatus2 ) OriginalSetting = Globals.Settings.StatusSys2;
+                        else if( cb == cmbGroups2 ) OriginalSetting = Globals.Settings.DoorLimitAccessToGroup2;
+                        else if( cb == cmbGroups3 ) OriginalSetting = Globals.Settings.DoorLimitAccessToGroup3;
+                        else if( cb == cmbGroups4 ) OriginalSetting = Globals.Settings.DoorLimitAccessToGroup4;
+                        else if( cb == cmbStatuses ) OriginalSetting = Globals.Settings.DoorLimitAccessToStatus;
+                        else if( cb == cmbStatuses2 ) OriginalSetting = Globals.Settings.DoorLimitAccessToStatus2;
+                        else if( cb == cmbStatuses3 ) OriginalSetting = Globals.Settings.DoorLimitAccessToStatus3;
+                        else if( cb == cmbStatuses4 ) OriginalSetting = Globals.Settings.DoorLimitAccessToStatus4;
                         else return;
 
                         if( Convert.ToInt32( ( (Item)cb.SelectedItem ).Tag ) != OriginalSetting )
@@ -1414,7 +1436,10 @@ namespace EIOBoard_Punch
                 if( Globals.Settings.EBServer != tbEBServer.Text ||
                 Globals.Settings.EBUserName != tbEBUsername.Text ||
                 Globals.Settings.DefaultComment != tbComment.Text ||
-                Globals.Settings.EBPassword != tbEBPassword.Text )
+                Globals.Settings.EBPassword != tbEBPassword.Text ||
+                Globals.Settings.DoorOpenTime.ToString() != tbOpenTime.Text ||
+                Globals.Settings.DoorOpenTime2.ToString() != tbOpenTime2.Text ||
+                Globals.Settings.DoorOpenTime4.ToString() != tbOpenTime4.Text )
                 {
                     btnApply.Enabled = true;
                     btnSave.Enabled = true;
@@ -1430,10 +1455,8 @@ namespace EIOBoard_Punch
         {
             try
             {
-                // && binds tighter than ||, so the preregistered comparison enables Apply even
-                // while UseWaitCursor is true.
-                if( !UseWaitCursor && Globals.Settings.DoorControlAllowGuests != chkDoorControlAllowGuests.Checked ||
-                Globals.Settings.DoorControlOnlyPreregistered != chkDoorControlOnlyPreregistered.Checked )
+                if( !UseWaitCursor && ( Globals.Settings.DoorControlAllowGuests != chkDoorControlAllowGuests.Checked ||
+                Globals.Settings.DoorControlOnlyPreregistered != chkDoorControlOnlyPreregistered.Checked ) )
                 {
                     btnApply.Enabled = true;
                     btnSave.Enabled = true;
@@ -1462,8 +1485,8 @@ namespace EIOBoard_Punch
         {
             try
             {
-                if( !UseWaitCursor && Globals.Settings.DoorControlAllowGuests2 != chkDoorControlAllowGuests2.Checked ||
-                Globals.Settings.DoorControlOnlyPreregistered2 != chkDoorControlOnlyPreregistered2.Checked )
+                if( !UseWaitCursor && ( Globals.Settings.DoorControlAllowGuests2 != chkDoorControlAllowGuests2.Checked ||
+                Globals.Settings.DoorControlOnlyPreregistered2 != chkDoorControlOnlyPreregistered2.Checked ) )
                 {
                     btnApply.Enabled = true;
                     btnSave.Enabled = true;
@@ -1489,8 +1512,8 @@ namespace EIOBoard_Punch
         {
             try
             {
-                if( !UseWaitCursor && Globals.Settings.DoorControlAllowGuests3 != chkDoorControlAllowGuests3.Checked ||
-                Globals.Settings.DoorControlOnlyPreregistered3 != chkDoorControlOnlyPreregistered3.Checked )
+                if( !UseWaitCursor && ( Globals.Settings.DoorControlAllowGuests3 != chkDoorControlAllowGuests3.Checked ||
+                Globals.Settings.DoorControlOnlyPreregistered3 != chkDoorControlOnlyPreregistered3.Checked ) )
                 {
                     btnApply.Enabled = true;
                     btnSave.Enabled = true;
@@ -1516,8 +1539,8 @@ namespace EIOBoard_Punch
         {
             try
             {
-                if( !UseWaitCursor && Globals.Settings.DoorControlAllowGuests4 != chkDoorControlAllowGuests4.Checked ||
-                Globals.Settings.DoorControlOnlyPreregistered4 != chkDoorControlOnlyPreregistered4.Checked )
+                if( !UseWaitCursor && ( Globals.Settings.DoorControlAllowGuests4 != chkDoorControlAllowGuests4.Checked ||
+                Globals.Settings.DoorControlOnlyPreregistered4 != chkDoorControlOnlyPreregistered4.Checked ) )
                 {
                     btnApply.Enabled = true;
                     btnSave.Enabled = true;
