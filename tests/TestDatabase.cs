@@ -14,7 +14,7 @@ namespace EIOBoardPunch.Tests
         /// <summary>
         /// The database as it ships, before any start has upgraded or written it.
         /// </summary>
-        public static readonly string Shipped = Path.GetFullPath(Path.Combine(StandInProcess.TestsFolder, "..", "..", "001_DAEBPunch", "EBPunch.db"));
+        public static readonly string Shipped = Path.GetFullPath(Path.Combine(StandInProcess.TestsFolder, "..", "..", "DAEBPunch", "EBPunch.db"));
 
         public TestDatabase()
         {
