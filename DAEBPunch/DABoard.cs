@@ -102,7 +102,7 @@ namespace DAEBPunch
 			}
 		}
 
-		public DataSet SetSession(ArrayList<Item> Parameters)
+		public DataSet SetSession(List<Item> Parameters)
 		{
 			session = ws.LoadSQLFromWeb("Exec dbo.SetSession " + PrepareParameters(Parameters));
 			return session;
@@ -114,7 +114,7 @@ namespace DAEBPunch
 				return;
 			}
 			
-			ArrayList<Item> p = new ArrayList<Item>();
+			List<Item> p = new List<Item>();
 			p.Add(new Item("SessionSys", session.Tables[0].Rows[0]["SessionSys"]));
 			
 			ws.LoadSQLFromWeb("Exec dbo.SetSession " + PrepareParameters(p));
@@ -144,7 +144,7 @@ namespace DAEBPunch
 				}
 			}
 			
-			ArrayList<Item> p = new ArrayList<Item>();
+			List<Item> p = new List<Item>();
 			p.Add(new Item("SessionSys", null));
 			p.Add(new Item("UserSys", loginCheckData.Tables[0].Rows[0]["UserSys"]));
 			p.Add(new Item("SessionDetails", "EIOBoard Punch " + Global.Version));
@@ -153,7 +153,7 @@ namespace DAEBPunch
 			session = ws.LoadSQLFromWeb("Exec dbo.SetSession " + PrepareParameters(p));
 		}
 		
-		public DataSet LoginIDCheck(ArrayList<Item> Parameters)
+		public DataSet LoginIDCheck(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("Exec dbo.eb_LoginIDCheck " + PrepareParameters(Parameters));
 		}
@@ -164,7 +164,7 @@ namespace DAEBPunch
 			return versionCheck;
 		}
 		
-		public DataSet LoginCheck(ArrayList<Item> Parameters)
+		public DataSet LoginCheck(List<Item> Parameters)
 		{
 			loginCheckData = null;
 			versionCheck = null;
@@ -220,7 +220,7 @@ namespace DAEBPunch
 		
 		public DataSet GetSettingsByGroup(string groupName, bool visible = false, bool visibleOnWeb = false)
 		{
-			ArrayList<Item> p = new ArrayList<Item>
+			List<Item> p = new List<Item>
 			{
 				new Item("GroupName", groupName),
 				new Item("Visible", visible),
@@ -229,7 +229,7 @@ namespace DAEBPunch
 			return GetSettingsByGroup(p);
 		}
 		
-		public DataSet GetSettingsByGroup(ArrayList<Item> Parameters)
+		public DataSet GetSettingsByGroup(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("EXEC dbo.eb_GetSettingsByGroup " + PrepareParameters(Parameters));
 		}
@@ -308,7 +308,7 @@ namespace DAEBPunch
 			ws.URL = url + "/WebService/Service.asmx";
 			DataSet ds = ws.LoadSQLFromWeb("SELECT '1'");
 			if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows[0][0].ToString() == "1") {
-				ArrayList<Item> p = new ArrayList<Item>();
+				List<Item> p = new List<Item>();
 				p.Add(new Item("UserName", UserName));
 				p.Add(new Item("Password", Password));
 				ds = ws.LoadSQLFromWeb("Exec dbo.LoginCheck " + PrepareParameters(p));
@@ -333,37 +333,37 @@ namespace DAEBPunch
 			return false;
 		}
 
-		public DataSet CheckUserExists(ArrayList<Item> Parameters)
+		public DataSet CheckUserExists(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("Exec dbo.eb_CheckUserExists " + PrepareParameters(Parameters));
 		}
 		
-		public DataSet InsertUpdateUser(ArrayList<Item> Parameters)
+		public DataSet InsertUpdateUser(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("Exec dbo.eb_InsertUpdateUser " + PrepareParameters(Parameters));
 		}
 		
-		public DataSet RemoveUsers(ArrayList<Item> Parameters)
+		public DataSet RemoveUsers(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("Exec dbo.eb_UsersRemove " + PrepareParameters(Parameters));
 		}
 		
-		public DataSet GetContactInformation(ArrayList<Item> Parameters)
+		public DataSet GetContactInformation(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("Exec dbo.eb_GetContactInformation " + PrepareParameters(Parameters));
 		}
 
-		public DataSet GetOrganizationList(ArrayList<Item> Parameters)
+		public DataSet GetOrganizationList(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("EXEC dbo.eb_GetOrganizationList " + PrepareParameters(Parameters));
 		}
 
-		public DataSet GetUserContacts(ArrayList<Item> Parameters)
+		public DataSet GetUserContacts(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("Exec dbo.eb_GetUserContacts " + PrepareParameters(Parameters));
 		}
 
-		public DataSet SendEmail(ArrayList<Item> Parameters)
+		public DataSet SendEmail(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("Exec dbo.eb_SendEmail " + PrepareParameters(Parameters));
 		}
@@ -377,7 +377,7 @@ namespace DAEBPunch
 				throw new Exception("Cannot send empty message.");
 			}
 
-			ArrayList<Item> p;
+			List<Item> p;
 			string strSub = "";
 			strSub = type;
 
@@ -409,7 +409,7 @@ namespace DAEBPunch
 				str2 += "\r\n\r\n" + ExtraData;
 			}
 
-			p = new ArrayList<Item>();
+			p = new List<Item>();
 			p.Add(new Item("EmailAddress", mycompemail));
 			p.Add(new Item("Subject", strSub));
 			p.Add(new Item("EmailBody", str1 + str2));
@@ -423,14 +423,14 @@ namespace DAEBPunch
 			SendEmail(p);
 		}
 
-		public DataSet SetStatus(ArrayList<Item> Parameters)
+		public DataSet SetStatus(List<Item> Parameters)
 		{
 			return ws.LoadSQLFromWeb("Exec dbo.eb_SetStatus " + PrepareParameters(Parameters));
 		}
 		
 		public DataSet GetAvailableStatuses()
 		{
-			ArrayList<Item> p = new ArrayList<Item>();
+			List<Item> p = new List<Item>();
 			p.Add(new Item("OrganizationSys", this.loginCheckData.Tables[0].Rows[0]["OrganizationSys"]));
 			if (this.loginCheckData.Tables[0].Columns.IndexOf("UserSys") >= 0) {
 				p.Add(new Item("UserSys", this.loginCheckData.Tables[0].Rows[0]["UserSys"]));
@@ -441,7 +441,7 @@ namespace DAEBPunch
 			return GetAvailableStatuses(p);
 		}
 		
-		public DataSet GetAvailableStatuses(ArrayList<Item> Parameters)
+		public DataSet GetAvailableStatuses(List<Item> Parameters)
 		{
 			try {
 				if (availableStatusIsAvailable == false) {
@@ -458,12 +458,12 @@ namespace DAEBPunch
 		
 		public DataSet GetGroups()
 		{
-			ArrayList<Item> p = new ArrayList<Item>();
+			List<Item> p = new List<Item>();
 			p.Add(new Item("OrganizationSys", this.loginCheckData.Tables[0].Rows[0]["OrganizationSys"]));
 			return GetGroups(p);
 		}
 		
-		public DataSet GetGroups(ArrayList<Item> Parameters)
+		public DataSet GetGroups(List<Item> Parameters)
 		{
 			try {
 				if (groupsIsAvailable == false) {
@@ -499,7 +499,7 @@ namespace DAEBPunch
 		
 		public void InsertUpdateIOTDevice(int iOTDeviceSys, string iOTDeviceName, string ipAddress, string port, int currentValue)
 		{
-			ArrayList<Item> p = new ArrayList<Item>();
+			List<Item> p = new List<Item>();
 			p.Add(new Item("IOTDeviceSys", iOTDeviceSys));
 			p.Add(new Item("IOTDeviceName", iOTDeviceName));
 			p.Add(new Item("IPAddress", ipAddress));
@@ -515,7 +515,7 @@ namespace DAEBPunch
 		
 		public void GuestLogin(int UserType, string Action, int OrganizationSys, int UserSys, int ContactSys)
 		{
-			ArrayList<Item> p = new ArrayList<Item>();
+			List<Item> p = new List<Item>();
 			p.Add(new Item("Action", Action));
 			p.Add(new Item("OrganizationSys", OrganizationSys));
 			p.Add(new Item("UserSys", UserSys));
@@ -529,7 +529,7 @@ namespace DAEBPunch
 			}
 		}
 		
-		public void GuestLogin(int UserType, ArrayList<Item> Parameters)
+		public void GuestLogin(int UserType, List<Item> Parameters)
 		{
 			if (UserType == 3)
 			{
@@ -561,7 +561,7 @@ namespace DAEBPunch
 			}
 		}
 
-		public static string PrepareParameters(ArrayList<Item> parameters)
+		public static string PrepareParameters(List<Item> parameters)
 		{
 			if (parameters == null) {
 				return "";

@@ -344,7 +344,7 @@ namespace DAEBPunch
                 int intContactSys = 0;
                 int loggedOrganization = 0;
                 DataSet dsLoginIDCheck;
-                ArrayList<Item> query;
+                List<Item> query;
                 ActionStatus rStatus = ActionStatus.Succeeded;
                 int indexStatus;
                 int indexStatusSys;
@@ -439,7 +439,7 @@ namespace DAEBPunch
                         if (board != null && board.CachedLoginCheck != null)
                         {
                             Trace.WriteLine(string.Format("[{0}/{1}] UserID= '{2}'", id, e.UserID.Length, userId));
-                            query = new ArrayList<Item>();
+                            query = new List<Item>();
                             query.Add(new Item("UserID", userId));
                             query.Add(new Item("LoadContactInfo", 1));
                             // When not on an intranet, the lookup is limited to the organization
@@ -490,7 +490,7 @@ namespace DAEBPunch
                                             break;
                                         }
                                     }
-                                    query = new ArrayList<Item>();
+                                    query = new List<Item>();
 
                                     query.Add(new Item("ContactSys", intContactSys));
                                     query.Add(new Item("StatusSys", statusSys));
@@ -1008,7 +1008,7 @@ namespace DAEBPunch
         /// </summary>
         public static void LoginCheck(DABoard board, String UserName, String Password)
         {
-            ArrayList<Item> query = new ArrayList<Item>();
+            List<Item> query = new List<Item>();
             query.Add(new Item("UserName", UserName));
             query.Add(new Item("Password", Password));
             if (board.LoginCheck(query) == null)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using DAEBPunch;
 using HelperLibrary;
 
@@ -53,7 +54,7 @@ namespace EIOBoardPunch.Tests
 
         public void Login()
         {
-            Board.LoginCheck(new ArrayList<Item> { new Item("UserName", "admin"), new Item("Password", "admin123") });
+            Board.LoginCheck(new List<Item> { new Item("UserName", "admin"), new Item("Password", "admin123") });
         }
 
         public void Dispose()

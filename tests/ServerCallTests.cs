@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Net;
 using System.Threading;
@@ -31,7 +32,7 @@ namespace EIOBoardPunch.Tests
         {
             using (BoardContext c = new BoardContext())
             {
-                Assert.Null(c.Board.LoginCheck(new ArrayList<Item> { new Item("UserName", "admin"), new Item("Password", "bad") }));
+                Assert.Null(c.Board.LoginCheck(new List<Item> { new Item("UserName", "admin"), new Item("Password", "bad") }));
                 Assert.Null(c.Board.CachedLoginCheck);
 
                 c.Login();
@@ -62,13 +63,13 @@ namespace EIOBoardPunch.Tests
             using (BoardContext c = new BoardContext())
             {
                 c.Login();
-                c.Board.SetStatus(new ArrayList<Item> { new Item("ContactSys", 11), new Item("StatusSys", 2), new Item("Comment", "at lunch"),
+                c.Board.SetStatus(new List<Item> { new Item("ContactSys", 11), new Item("StatusSys", 2), new Item("Comment", "at lunch"),
                     new Item("UserSys", 2), new Item("SessionSys", c.Board.SessionSys), new Item("AutoDetectStatusFields", 1) });
 
-                DataSet id = c.Board.LoginIDCheck(new ArrayList<Item> { new Item("UserID", "12345"), new Item("LoadContactInfo", 1), new Item("OrganizationSys", 1) });
+                DataSet id = c.Board.LoginIDCheck(new List<Item> { new Item("UserID", "12345"), new Item("LoadContactInfo", 1), new Item("OrganizationSys", 1) });
                 Assert.Equal(2L, id.Tables[1].Rows[0]["StatusSys"]);
                 Assert.Equal("3|7", id.Tables[1].Rows[0]["GroupSysList"]);
-                Assert.Null(c.Board.LoginIDCheck(new ArrayList<Item> { new Item("UserID", "00000"), new Item("LoadContactInfo", 1) }));
+                Assert.Null(c.Board.LoginIDCheck(new List<Item> { new Item("UserID", "00000"), new Item("LoadContactInfo", 1) }));
 
                 ManualResetEvent done = new ManualResetEvent(false);
                 c.Board.DataAsyncCompleted += e => done.Set();
@@ -129,18 +130,18 @@ namespace EIOBoardPunch.Tests
                 Assert.Contains(settings, s => s.SettingName == "ValidationService" && s.DefaultValue == "http://127.0.0.1/validation");
                 Assert.Equal("EIOBoard Server 5.0", c.Board.GetVersionCheck().Tables[0].Rows[0]["VersionString"]);
 
-                Assert.Null(c.Board.CheckUserExists(new ArrayList<Item> { new Item("UserName", "newbie") }));
-                DataSet user = c.Board.InsertUpdateUser(new ArrayList<Item> { new Item("OrganizationSys", 1), new Item("UserName", "newbie"),
+                Assert.Null(c.Board.CheckUserExists(new List<Item> { new Item("UserName", "newbie") }));
+                DataSet user = c.Board.InsertUpdateUser(new List<Item> { new Item("OrganizationSys", 1), new Item("UserName", "newbie"),
                     new Item("FirstName", "New"), new Item("LastName", "Bie"), new Item("EmailAddress", null), new Item("BadgeID", "24680") });
                 long userSys = (long)user.Tables[0].Rows[0]["UserSys"];
-                Assert.NotNull(c.Board.CheckUserExists(new ArrayList<Item> { new Item("UserName", "newbie") }));
-                DataTable contacts = c.Board.GetUserContacts(new ArrayList<Item> { new Item("OrganizationSys", 1) }).Tables[0];
+                Assert.NotNull(c.Board.CheckUserExists(new List<Item> { new Item("UserName", "newbie") }));
+                DataTable contacts = c.Board.GetUserContacts(new List<Item> { new Item("OrganizationSys", 1) }).Tables[0];
                 Assert.Contains(contacts.Select(), r => (long)r["UserSys"] == userSys);
-                Assert.Equal("In", c.Board.GetContactInformation(new ArrayList<Item> { new Item("ContactSys", 11) }).Tables[0].Rows[0]["Status"]);
-                Assert.Equal(2, c.Board.GetOrganizationList(new ArrayList<Item>()).Tables[0].Rows.Count);
+                Assert.Equal("In", c.Board.GetContactInformation(new List<Item> { new Item("ContactSys", 11) }).Tables[0].Rows[0]["Status"]);
+                Assert.Equal(2, c.Board.GetOrganizationList(new List<Item>()).Tables[0].Rows.Count);
 
-                c.Board.RemoveUsers(new ArrayList<Item> { new Item("UserSys", userSys) });
-                Assert.Null(c.Board.CheckUserExists(new ArrayList<Item> { new Item("UserName", "newbie") }));
+                c.Board.RemoveUsers(new List<Item> { new Item("UserSys", userSys) });
+                Assert.Null(c.Board.CheckUserExists(new List<Item> { new Item("UserName", "newbie") }));
             }
         }
 
@@ -184,11 +185,11 @@ namespace EIOBoardPunch.Tests
         public void PrepareParametersWritesSqlLiterals()
         {
             Assert.Equal("@Name= 'O''Brien', @None= NULL, @When= '2026-12-14 09:05:00', @Yes= 1, @No= 0, @Count= 42, 'nameless'",
-                DABoard.PrepareParameters(new ArrayList<Item> {
+                DABoard.PrepareParameters(new List<Item> {
                     new Item("Name", "O'Brien"), new Item("None", null), new Item("When", new DateTime(2026, 12, 14, 9, 5, 0)),
                     new Item("Yes", true), new Item("No", false), new Item("Count", 42), new Item(null, "nameless") }));
             Assert.Equal("", DABoard.PrepareParameters(null));
-            Assert.Throws<ProgramException>(() => DABoard.PrepareParameters(new ArrayList<Item> { null }));
+            Assert.Throws<ProgramException>(() => DABoard.PrepareParameters(new List<Item> { null }));
         }
     }
 }
