@@ -293,7 +293,7 @@ namespace DAEBPunch
 		public static bool TestConnection(string url)
 		{
 			DASytariaWS ws = new DASytariaWS();
-			ws.URL = url + "/WebService/Service.asmx";;
+			ws.URL = url + "/WebService/Service.asmx";
 			DataSet ds = ws.LoadSQLFromWeb("SELECT '1'");
 			if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows[0][0].ToString() == "1") {
 				return true;
@@ -325,7 +325,7 @@ namespace DAEBPunch
 			if (ws == null || daSettings == null) {
 				return false;
 			}
-			ws.URL = daSettings.EBWebServiceReference;;
+			ws.URL = daSettings.EBWebServiceReference;
 			DataSet ds = ws.LoadSQLFromWeb("SELECT '1'");
 			if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows[0][0].ToString() == "1") {
 				return true;
@@ -378,8 +378,7 @@ namespace DAEBPunch
 			}
 
 			List<Item> p;
-			string strSub = "";
-			strSub = type;
+			string strSub = type;
 
 			string Platform;
 			
@@ -391,14 +390,13 @@ namespace DAEBPunch
 			Platform += "EIOBoard Punch " + Global.Version;
 
 			var org = Convert.ToString(CachedLoginCheck.Tables[0].Rows[0]["FirstName"]) + " " +
-				Convert.ToString(CachedLoginCheck.Tables[0].Rows[0]["LastName"].ToString());
+				Convert.ToString(CachedLoginCheck.Tables[0].Rows[0]["LastName"]);
 			var empemail = CachedLoginCheck.Tables[0].Columns.IndexOf("EmailAddress") == -1 ? "" : CachedLoginCheck.Tables[0].Rows[0]["EmailAddress"].ToString();
 			var mycompemail = CachedLoginCheck.Tables[0].Columns.IndexOf("SupportToEmail") == -1 ? "" : CachedLoginCheck.Tables[0].Rows[0]["SupportToEmail"].ToString();
 
 			strSub += "EIOBoard Help Desk Notification";
-			string str1 = "", str2 = "";
-			str1 = "\r\n\r\n";
-			str2 = "Name - " + org + 
+			string str1 = "\r\n\r\n";
+			string str2 = "Name - " + org + 
 					"\r\nCompany - Sytaria" +
 					"\r\nVersion - " + Platform + 
 					"\r\nInterface - ActiveDirectory" + 
@@ -967,7 +965,7 @@ namespace DAEBPunch
 			if (vers.Count == 0) {
 				return;
 			}
-			if (new PVersion(((EBPunchDataSet.VersionRow)vers.Rows[0]).Version) < PVersion.Create("1.0.1")) {
+			if (new PVersion(vers[0].Version) < PVersion.Create("1.0.1")) {
 				using (Mono.Data.Sqlite.SqliteConnection cn = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection)) {
 					cn.Open();
 					Mono.Data.Sqlite.SqliteCommand cmnd = new Mono.Data.Sqlite.SqliteCommand("ALTER TABLE LogLine ADD COLUMN ComData Memo", cn);
@@ -976,7 +974,7 @@ namespace DAEBPunch
 				}
 				VersionTA.UpdateVersion("1.0.1");
 			}
-			if (new PVersion(((EBPunchDataSet.VersionRow)vers.Rows[0]).Version) < PVersion.Create("1.0.2")) {
+			if (new PVersion(vers[0].Version) < PVersion.Create("1.0.2")) {
 				using (Mono.Data.Sqlite.SqliteConnection cn = new Mono.Data.Sqlite.SqliteConnection(LocalDatabaseConnection)) {
 					cn.Open();
 					Mono.Data.Sqlite.SqliteCommand cmnd = new Mono.Data.Sqlite.SqliteCommand("ALTER TABLE LogLine ADD COLUMN [Returning] DateTime", cn);

@@ -273,7 +273,7 @@ namespace DAEBPunch {
                 }
                 // When the value is absent the getter returns the local default without writing
                 // it. The registry stays empty, and the same default comes back each time.
-                if (cacheData != null) return (string)cacheData.ToString();
+                if (cacheData != null) return cacheData.ToString();
                 return "http://127.0.0.1";
             }
             set
@@ -504,7 +504,7 @@ namespace DAEBPunch {
                 } else {
                     cacheData = this.autoRun;
                 }
-                if (cacheData != null) return (string)cacheData.ToString();
+                if (cacheData != null) return cacheData.ToString();
                 // An absent Run entry reads as an empty string.
                 return "";
             }
@@ -597,7 +597,7 @@ namespace DAEBPunch {
                 } else {
                     cacheData = this.com1;
                 }
-                if (cacheData != null) return (string)cacheData.ToString();
+                if (cacheData != null) return cacheData.ToString();
                 // Each reader slot defaults to the port name matching its number, COM1 through
                 // COM4.
                 return "COM1";
@@ -788,7 +788,7 @@ namespace DAEBPunch {
                 } else {
                     cacheData = this.com2;
                 }
-                if (cacheData != null) return (string)cacheData.ToString();
+                if (cacheData != null) return cacheData.ToString();
                 return "COM2";
             }
             set
@@ -970,7 +970,7 @@ namespace DAEBPunch {
                 } else {
                     cacheData = this.com3;
                 }
-                if (cacheData != null) return (string)cacheData.ToString();
+                if (cacheData != null) return cacheData.ToString();
                 return "COM3";
             }
             set
@@ -1152,7 +1152,7 @@ namespace DAEBPunch {
                 } else {
                     cacheData = this.com4;
                 }
-                if (cacheData != null) return (string)cacheData.ToString();
+                if (cacheData != null) return cacheData.ToString();
                 return "COM4";
             }
             set
@@ -1356,7 +1356,7 @@ namespace DAEBPunch {
                 } else {
                     cacheData = this.defaultComment;
                 }
-                if (cacheData != null) return (string)cacheData.ToString();
+                if (cacheData != null) return cacheData.ToString();
                 return "Status Changed by EB Punch";
             }
             set
@@ -1386,7 +1386,7 @@ namespace DAEBPunch {
                 } else {
                     cacheData = this.altComment;
                 }
-                if (cacheData != null) return (string)cacheData.ToString();
+                if (cacheData != null) return cacheData.ToString();
                 return "Status NOT Changed by Punch due to settings";
             }
             set
@@ -2183,9 +2183,7 @@ namespace DAEBPunch {
         /// <summary>GetValue</summary>
         private Object GetValue(string keyName, string valueName, object defaultValue)
         {
-            var data = Registry.GetValue(keyName, valueName, defaultValue);
-
-            return data;
+            return Registry.GetValue(keyName, valueName, defaultValue);
         }
 
         /// <summary>SetValue</summary>

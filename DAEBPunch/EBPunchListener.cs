@@ -693,7 +693,7 @@ namespace DAEBPunch
                         }
                         if (loggedInContactStatusSys == 0)
                         {
-                            System.Diagnostics.Trace.WriteLine(String.Format("Door Open is canceled because the user is not tied to any Status."));
+                            System.Diagnostics.Trace.WriteLine("Door Open is canceled because the user is not tied to any Status.");
                             return openDoor = false;
                         }
                         else if (loggedInContactStatusSys != doorLimitAccessToStatus)
@@ -755,7 +755,7 @@ namespace DAEBPunch
                 System.Diagnostics.Trace.WriteLine(
                  String.Format("[Error: Limit Door Access] doorLimitAccessToGroup: {0}; doorLimitAccessToStatus: {1}; ContactSys: {2}.", doorLimitAccessToGroup, doorLimitAccessToStatus
                  , DABoard.GetValue(contact, "ContactSys", 0))
-                 + ex.StackTrace.ToString()
+                 + ex.StackTrace
                  );
 
                 openDoor = false;
@@ -900,7 +900,7 @@ namespace DAEBPunch
 
                 {
                     System.Diagnostics.Trace.WriteLine("[Error: Relay Device] IP:" + device.IpAddress + "; Port #:" + device.Port 
-                    + "; Relay Endpoint/Terminal:" + device.Terminal + "." + ex.StackTrace.ToString());
+                    + "; Relay Endpoint/Terminal:" + device.Terminal + "." + ex.StackTrace);
                 }
                 finally
                 {

@@ -947,7 +947,7 @@ namespace EIOBoard_Punch
 
          if (Globals.Board.CachedAvailableStatuses != null)
          {
-            cbStatus.Fill(Globals.Board.CachedAvailableStatuses.Tables[0], "Status", "StatusSys", "ColorCode", (string)null);
+            cbStatus.Fill(Globals.Board.CachedAvailableStatuses.Tables[0], "Status", "StatusSys", "ColorCode", null);
             SettingsForm.SelectItem(cbStatus, cbStatus.Tag, -1, Globals.Board.InStatusSys);
          }
 
@@ -1021,7 +1021,7 @@ namespace EIOBoard_Punch
       {
          StringBuilder strBuff = new StringBuilder();
 
-         string check, pname, Body, emailAddress, supportEmail;
+         string check, Body, emailAddress, supportEmail;
          string Subj = "";
 
          try
@@ -1075,7 +1075,7 @@ namespace EIOBoard_Punch
                      check += dsVer.Tables[0].Rows[0]["VersionString"].ToString();
 
                   string fName = Convert.ToString(Globals.Board.CachedLoginCheck.Tables[0].Rows[0]["FirstName"]) + " " +
-                     Convert.ToString(Globals.Board.CachedLoginCheck.Tables[0].Rows[0]["LastName"].ToString());
+                     Convert.ToString(Globals.Board.CachedLoginCheck.Tables[0].Rows[0]["LastName"]);
 
                   // These columns are optional. When one is absent, a fixed address, an empty
                   // support address or an empty phone is used.
@@ -1089,8 +1089,6 @@ namespace EIOBoard_Punch
                   Subj = "EIOBoardPunch Help Desk Notification";
 
                   //The body of the helpdesk email.
-                  pname = Environment.NewLine;
-
                   Body = "  Name - " + fName + Environment.NewLine +
                      "  Company - Sytaria" + Environment.NewLine +
                      "  Version - " + check + Environment.NewLine +
@@ -1103,7 +1101,7 @@ namespace EIOBoard_Punch
 
                   strBuff.AppendLine(String.Format(" FromName: {0}", fName));
                   strBuff.AppendLine(String.Format(" UserSys: {0}", Globals.Board.CachedLoginCheck.Tables[0].Rows[0]["UserSys"]));
-                  strBuff.AppendLine(String.Format(" Body: {0}", pname + Body));
+                  strBuff.AppendLine(String.Format(" Body: {0}", Environment.NewLine + Body));
                }
             }
             else
@@ -1191,7 +1189,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            object message;
+            string message;
             TreeListView trv;
 
             if (tcLog.SelectedTab == tpCurrentLog)
@@ -1207,13 +1205,13 @@ namespace EIOBoard_Punch
                // than leaving old content there.
                message = trv.SelectedItems[0].SubItems[4].Text;
 
-               if (message == null || message.ToString().Length == 0)
+               if (message == null || message.Length == 0)
                {
                   Clipboard.Clear();
                }
                else
                {
-                  Clipboard.SetText(message.ToString());
+                  Clipboard.SetText(message);
                }
             }
          }
@@ -1506,7 +1504,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            Process logProcess = OpenWithShell(Global.GetAdminLogFilename());
+            OpenWithShell(Global.GetAdminLogFilename());
          }
          catch (Exception ex)
          {
@@ -1518,7 +1516,7 @@ namespace EIOBoard_Punch
       {
          try
          {
-            Process logProcess = OpenWithShell(Global.GetServiceLogFilename());
+            OpenWithShell(Global.GetServiceLogFilename());
          }
          catch (Exception ex)
          {

@@ -1352,7 +1352,6 @@ namespace EIOBoard_Punch
                 if( val > decimal.One )
                 {
                     devicePort = decimal.Parse( RelaySettings[cb.SelectedIndex].Port );
-                    val = decimal.One;
                 }
                 numIoTPortNumber.Value = devicePort;
                 Value_Changed( sender, e );
