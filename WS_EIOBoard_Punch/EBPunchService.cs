@@ -43,10 +43,9 @@ namespace WS_EIOBoard_Punch
             InitializeComponent();
 
             this.traceListener = new TextLogWriterTraceListener(Global.GetServiceLogFilename(), Process.GetCurrentProcess().ProcessName);
-            // Each log file piece holds at most 1024 * 1024 * 50 = 52,428,800 bytes, kept in 5
-            // pieces.
-            this.traceListener.MaxFileSize = 1024 * 1024 * 50;
-            this.traceListener.PiecesCount = 5;
+            // Each log file piece holds at most 52,428,800 bytes (50 MB), kept in 5 pieces.
+            this.traceListener.MaxFileSize = Global.DefaultMaxLogFileSize;
+            this.traceListener.PiecesCount = Global.DefaultLogPiecesCount;
             this.traceListener.TraceOutputOptions = TraceOptions.DateTime | TraceOptions.ThreadId | TraceOptions.Callstack;
             Trace.Listeners.Add(this.traceListener);
             // Flush after every write so lines reach the file even if the process ends abruptly.
