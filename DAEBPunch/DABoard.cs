@@ -565,7 +565,7 @@ namespace DAEBPunch
 				return "";
 			}
 
-			string id = "";
+			string parameterText = "";
 
 			foreach (Item x in parameters) {
 				if (x == null) {
@@ -603,10 +603,10 @@ namespace DAEBPunch
 					throw new Exception("Invalid database parameters.", exp);
 				}
 
-				id += (id == "" ? v : ", " + v);
+				parameterText += (parameterText == "" ? v : ", " + v);
 			}
 
-			return id;
+			return parameterText;
 		}
 		
 		public static object GetValue(DataSet ds, string ColumnName, object DefaultValue)

@@ -323,10 +323,10 @@ namespace DAEBPunch
             bool skipLineInsert = false;
             foreach (string rawUserId in e.UserID)
             {
-                String message = this.source.ToString();
+                String sourceName = this.source.ToString();
                 DateTime actionDate = DateTime.Now;
                 DateTime? startTime = null;
-                String message2 = "";
+                String message = "";
                 String userId = rawUserId;
                 String userName = "";
                 String portName = "";
@@ -365,7 +365,7 @@ namespace DAEBPunch
                     statusSys = e.StatusSys;
                     if (e.UserID.Length > 1)
                     {
-                        message2 += string.Format("UserID {0}/{1}, multiple UserIDs are found\r\n\r\n", id, e.UserID.Length);
+                        message += string.Format("UserID {0}/{1}, multiple UserIDs are found\r\n\r\n", id, e.UserID.Length);
                     }
                     if (e.Com != null)
                     {
@@ -403,7 +403,7 @@ namespace DAEBPunch
                     if (e.Error != null)
                     {
                         rStatus = ActionStatus.Failed;
-                        message2 += string.Format("{0}\r\n\r\n", AdvMessageBox.PrintExceptionRec(e.Error));
+                        message += string.Format("{0}\r\n\r\n", AdvMessageBox.PrintExceptionRec(e.Error));
                     }
                     // An ID made only of "\r", "?" and whitespace is Canceled. It is logged only
                     // in debug mode.
@@ -415,7 +415,7 @@ namespace DAEBPunch
 
                             skipLineInsert = true;
                         }
-                        message2 += string.Format("UserID '{0}' is ignored.\r\n\r\n", userId);
+                        message += string.Format("UserID '{0}' is ignored.\r\n\r\n", userId);
 
                     }
                     else if (userId.EndsWith("\r") == false)
@@ -426,7 +426,7 @@ namespace DAEBPunch
 
                             skipLineInsert = true;
                         }
-                        message2 += string.Format("UserID '{0}' is truncated, it will be concatenated to the next input.\r\n\r\n", userId);
+                        message += string.Format("UserID '{0}' is truncated, it will be concatenated to the next input.\r\n\r\n", userId);
                         if (e.Com != null)
                         {
                             e.Com.Cache = userId;
@@ -466,7 +466,7 @@ namespace DAEBPunch
                             else
                             {
                                 rStatus = ActionStatus.Failed;
-                                message2 += string.Format("Invalid UserID '{0}'\r\n\r\n", userId);
+                                message += string.Format("Invalid UserID '{0}'\r\n\r\n", userId);
                             }
                             // Status is changed only for IDs the lookup found.
                             if (rStatus != ActionStatus.Failed)
@@ -516,12 +516,12 @@ namespace DAEBPunch
                                         if (loggedInContactStatusSys == 0)
                                         {
                                             rStatus = ActionStatus.Failed;
-                                            message2 += "User has no current status, so status NOT changed\r\n\r\n";
+                                            message += "User has no current status, so status NOT changed\r\n\r\n";
                                         }
                                         else if (loggedInContactStatusSys != onlyIfStatusSys)
                                         {
                                             rStatus = ActionStatus.Failed;
-                                            message2 += "Status NOT changed because Current Status does not match required status\r\n\r\n";
+                                            message += "Status NOT changed because Current Status does not match required status\r\n\r\n";
                                         }
                                     }
                                     if (rStatus != ActionStatus.Failed)
@@ -576,7 +576,7 @@ namespace DAEBPunch
                                 else
                                 {
                                     rStatus = ActionStatus.Failed;
-                                    message2 += "CachedAvailableStatuses is Empty\r\n\r\n";
+                                    message += "CachedAvailableStatuses is Empty\r\n\r\n";
                                 }
                             }
                             // Runs for every found user on a logged-in board, whether or not the
@@ -586,32 +586,32 @@ namespace DAEBPunch
                         else
                         {
                             rStatus = ActionStatus.Failed;
-                            message2 += "User is not logged on\r\n\r\n";
+                            message += "User is not logged on\r\n\r\n";
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     rStatus = ActionStatus.Failed;
-                    message2 += string.Format("{0}\r\n\r\n", AdvMessageBox.PrintExceptionRec(ex));
+                    message += string.Format("{0}\r\n\r\n", AdvMessageBox.PrintExceptionRec(ex));
                 }
 
                 // Logging is kept apart from the punch handling so that a failed insert reaches
                 // UnhandledError. The punch outcome in rStatus is not lost.
                 try
                 {
-                    message2 = message2.Trim();
+                    message = message.Trim();
                     if (skipLineInsert == false && board != null)
                     {
                         // The log line ID is again taken as the newest ID after the insert.
-                        board.LogLineTA.InsertLogLine(message, actionDate, message2, userSys, userId, userName,
+                        board.LogLineTA.InsertLogLine(sourceName, actionDate, message, userSys, userId, userName,
                                 logHeaderId, portName, comOption, baud, stripLeadingDigit, statusSys, statusName, colorCode
                                 , rStatus.ToString(), e.ComDataHex
                                 , startTime);
                         logLineID = board.LogLineTA.GetMaxID();
                         if (LineInserted != null)
                         {
-                            LineInserted.Invoke(this, new EBPunchListenerEventArgs(SourceUI, LogHeaderID, message2, logLineID));
+                            LineInserted.Invoke(this, new EBPunchListenerEventArgs(SourceUI, LogHeaderID, message, logLineID));
                         }
 
                     }
@@ -620,15 +620,15 @@ namespace DAEBPunch
                 catch (Exception ex)
                 {
                     rStatus = ActionStatus.Failed;
-                    message2 += string.Format("{0}\r\n\r\n", AdvMessageBox.PrintExceptionRec(ex));
+                    message += string.Format("{0}\r\n\r\n", AdvMessageBox.PrintExceptionRec(ex));
                     if (this.UnhandledError != null)
                     {
-                        this.UnhandledError.Invoke(this, new EBPunchListenerEventArgs(SourceUI, LogHeaderID, message2, logLineID));
+                        this.UnhandledError.Invoke(this, new EBPunchListenerEventArgs(SourceUI, LogHeaderID, message, logLineID));
                     }
                 }
-                if (String.IsNullOrEmpty(message2) == false)
+                if (String.IsNullOrEmpty(message) == false)
                 {
-                    Trace.WriteLine(string.Format("ActionStatus= {0}, Message= {1}", rStatus, message2));
+                    Trace.WriteLine(string.Format("ActionStatus= {0}, Message= {1}", rStatus, message));
                 }
                 else
                 {
@@ -1031,7 +1031,7 @@ namespace DAEBPunch
                     return;
                 }
 
-                Boolean actionStatus = false;
+                Boolean kioskRunning = false;
 
                 System.Diagnostics.Process[] Processes = System.Diagnostics.Process.GetProcesses();
                 foreach (System.Diagnostics.Process p in Processes)
@@ -1039,12 +1039,12 @@ namespace DAEBPunch
                     System.Console.WriteLine(p.ProcessName);
                     if (p.ProcessName.ToLower().Contains("kiosk") == true)
                     {
-                        actionStatus = true;
+                        kioskRunning = true;
                         break;
                     }
                 }
 
-                if (actionStatus)
+                if (kioskRunning)
                 {
                     Remote.kAction action;
 

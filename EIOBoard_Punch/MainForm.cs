@@ -279,7 +279,7 @@ namespace EIOBoard_Punch
          try
          {
             bool reconnect = false;
-            bool wasRuning = false;
+            bool wasRunning = false;
             if (Globals.Board != null)
             {
                // Resetting to 0 makes the next timerWSLog tick see a different value, whether it
@@ -292,7 +292,7 @@ namespace EIOBoard_Punch
                // serves as the "was running" flag.
                if (restartServiceToolStripMenuItem.Enabled)
                {
-                  wasRuning = true;
+                  wasRunning = true;
                   stopServiceToolStripMenuItem_Click(sender, e);
                }
 
@@ -321,7 +321,7 @@ namespace EIOBoard_Punch
 
                // The service is started again only if it was running before the clear; a stopped
                // service stays stopped.
-               if(wasRuning)
+               if(wasRunning)
                   startServiceToolStripMenuItem_Click(sender, e);
 
                tcLog_SelectedIndexChanged(this, e);
@@ -329,7 +329,7 @@ namespace EIOBoard_Punch
 
             StatusMessage = String.Format("Log cleared.{0}{1}",
                reconnect ? " Relogin to the DB." : "",
-               wasRuning ? " Restart the Service." : "");
+               wasRunning ? " Restart the Service." : "");
          }
          catch (Exception ex)
          {
@@ -1246,10 +1246,10 @@ namespace EIOBoard_Punch
                // ManualProcessStartup, like Disabled, leaves all service controls disabled. Start
                // is offered only when Stopped, and stop and restart only when Running. Every
                // pending state disables all three.
-               bool cond = sc.ServiceStartupType != ServiceStartupType.Disabled 
+               bool controllable = sc.ServiceStartupType != ServiceStartupType.Disabled 
                   && sc.ServiceStartupType != ServiceStartupType.ManualProcessStartup;
 
-               if (cond && sc.Status == ServiceControllerStatus.Stopped)
+               if (controllable && sc.Status == ServiceControllerStatus.Stopped)
                {
                   startServiceToolStripMenuItem.Enabled = true;
                   restartServiceToolStripMenuItem.Enabled = false;
@@ -1263,7 +1263,7 @@ namespace EIOBoard_Punch
                   btnRestartService.Enabled = false;
                   btnStopService.Enabled = false;
                }
-               else if (cond && sc.Status == ServiceControllerStatus.Running)
+               else if (controllable && sc.Status == ServiceControllerStatus.Running)
                {
                   startServiceToolStripMenuItem.Enabled = false;
                   restartServiceToolStripMenuItem.Enabled = true;

@@ -966,10 +966,10 @@ namespace EIOBoard_Punch
                             if( relayIndex > 0 )
                             {
                                 Globals.Settings.IoTIpAddr = RelaySettings[relayIndex].IpAddress;
-                                Int32.TryParse( RelaySettings[relayIndex].DeviceTypeId, out var val2 );
+                                Int32.TryParse( RelaySettings[relayIndex].DeviceTypeId, out var deviceTypeId );
                                 // A missing, non-numeric or non-positive device type is stored as
                                 // 1.
-                                Globals.Settings.IoTDeviceTypeId = ( val2 > 0 ? val2 : 1 );//Eventually, we'll support other brands and models. For now, force the default DeviceTypeId.
+                                Globals.Settings.IoTDeviceTypeId = ( deviceTypeId > 0 ? deviceTypeId : 1 );//Eventually, we'll support other brands and models. For now, force the default DeviceTypeId.
                             }
                             Globals.Settings.DoorControlAllowGuests = chkDoorControlAllowGuests.Checked;
                             Globals.Settings.DoorControlOnlyPreregistered = chkDoorControlOnlyPreregistered.Checked;
@@ -984,8 +984,8 @@ namespace EIOBoard_Punch
                             if( relayIndex2 > 0 )
                             {
                                 Globals.Settings.IoTIpAddr2 = RelaySettings[relayIndex2].IpAddress;
-                                Int32.TryParse( RelaySettings[relayIndex2].DeviceTypeId, out var val3 );
-                                Globals.Settings.IoTDeviceTypeId2 = ( val3 > 0 ? val3 : 1 );//Eventually, we'll support other brands and models. For now, force the default DeviceTypeId.
+                                Int32.TryParse( RelaySettings[relayIndex2].DeviceTypeId, out var deviceTypeId2 );
+                                Globals.Settings.IoTDeviceTypeId2 = ( deviceTypeId2 > 0 ? deviceTypeId2 : 1 );//Eventually, we'll support other brands and models. For now, force the default DeviceTypeId.
 
                             }
                             Globals.Settings.DoorControlAllowGuests2 = chkDoorControlAllowGuests2.Checked;
@@ -1001,8 +1001,8 @@ namespace EIOBoard_Punch
                             if( relayIndex3 > 0 )
                             {
                                 Globals.Settings.IoTIpAddr3 = RelaySettings[relayIndex3].IpAddress;
-                                Int32.TryParse( RelaySettings[relayIndex3].DeviceTypeId, out var val4 );
-                                Globals.Settings.IoTDeviceTypeId3 = (val4 > 0 ? val4 : 1);//Eventually, we'll support other brands and models. For now, force the default DeviceTypeId.
+                                Int32.TryParse( RelaySettings[relayIndex3].DeviceTypeId, out var deviceTypeId3 );
+                                Globals.Settings.IoTDeviceTypeId3 = (deviceTypeId3 > 0 ? deviceTypeId3 : 1);//Eventually, we'll support other brands and models. For now, force the default DeviceTypeId.
 
                             }
                             Globals.Settings.DoorControlAllowGuests3 = chkDoorControlAllowGuests3.Checked;
@@ -1018,8 +1018,8 @@ namespace EIOBoard_Punch
                             if( relayIndex4 > 0 )
                             {
                                 Globals.Settings.IoTIpAddr4 = RelaySettings[relayIndex4].IpAddress;
-                                Int32.TryParse( RelaySettings[relayIndex4].DeviceTypeId, out var val5 );
-                                Globals.Settings.IoTDeviceTypeId4 = ( val5 > 0 ? val5 : 1 );//Eventually, we'll support other brands and models. For now, force the default DeviceTypeId.
+                                Int32.TryParse( RelaySettings[relayIndex4].DeviceTypeId, out var deviceTypeId4 );
+                                Globals.Settings.IoTDeviceTypeId4 = ( deviceTypeId4 > 0 ? deviceTypeId4 : 1 );//Eventually, we'll support other brands and models. For now, force the default DeviceTypeId.
 
                             }
                             Globals.Settings.DoorControlAllowGuests4 = chkDoorControlAllowGuests4.Checked;

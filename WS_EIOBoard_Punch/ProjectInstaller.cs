@@ -125,21 +125,21 @@ namespace WS_EIOBoard_Punch
                     if (advControllerEBPunchService.ServiceStartupType != ServiceStartupType.Disabled)
                     {
                         ProcessStartInfo pi = new ProcessStartInfo();
-                        Process delete_ = new Process();
+                        Process scDelete = new Process();
 
                         // The full System folder path avoids running some other sc.exe found on
                         // the search path.
                         pi.FileName = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System), "sc.exe");
                         pi.Arguments = string.Format("delete {0}", EBPunchService.SName);
 
-                        delete_.StartInfo = pi;
-                        delete_.Start();
+                        scDelete.StartInfo = pi;
+                        scDelete.Start();
 
-                        while (!delete_.HasExited)
+                        while (!scDelete.HasExited)
                         {
                             System.Threading.Thread.Sleep(100);
                         }
-                        delete_.Dispose();
+                        scDelete.Dispose();
                     }
                 }
             }
